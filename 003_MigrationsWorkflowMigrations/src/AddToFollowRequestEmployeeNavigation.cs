@@ -1,0 +1,11 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using DAL.Workflow.ApplicationContext;
+namespace Migrations.Workflow.Migrations
+{
+    [DbContext(typeof(WorkflowContext))]
+    [Migration("20241212075524_AddToFollowRequestEmployeeNavigation")]
+    public partial class AddToFollowRequestEmployeeNavigation : Migration
+    {
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using DAL.Workflow;
+using DAL.Workflow.IRepositories;
+using DAL.Workflow.Repositories;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.Extensions.Hosting;
+
+namespace API.Workflow
+{
+    public class Program
+    {
+        public static void Main(string[] args)
+        {
+            CreateHostBuilder(args).Build().Run();
+        }
+
+        public static IHostBuilder CreateHostBuilder(string[] args) =>
+            Host.CreateDefaultBuilder(args)
+                .ConfigureWebHostDefaults(webBuilder =>
+                {
+                    webBuilder.UseStartup<Startup>();
+                });
+    }
+
+    public static class UpdateDataBaseWithFile
+    {
+        public static void Update()
+        {
+            try
+            {
+                var directory = ApplicationContext.AppConfiguration.SqlScriptFolderPath;
+                DirectoryInfo d = new DirectoryInfo(directory);
+
+                //Get Text files  
+                FileInfo[] Files = d.GetFiles("*.txt");
+
+                if (Files.Length == 0)
+                {
+                    return;
+                }
+
+                List<FileInfo> ConfigurationUpdate = Files.OrderBy(p => Int32.Parse(p.Name.Split('-')[1].Split('.')[0])).ToList();
+
+                IDatabaseConfigurationRepo _database = new DatabaseConfigurationRepo();
+                _database.CreateConfigurationUpdatesTable();
+
+                var updatedNoLst = _database.GetConfigurationUpdateNumbers();
+
+                ConfigurationUpdate = ConfigurationUpdate.Where(x => !updatedNoLst.Contains(Convert.ToInt16(x.Name.Split('-')[1].Split('.')[0]))).ToList();
+
+                foreach (FileInfo file in ConfigurationUpdate)
+                {
+                    var path = directory + file.Name;
+
+                    try
+                    {
+                        _database.ExecuteFile(File.ReadAllText(path));
+                    }
+                    catch (Exception)
+                    {
+                        if (File.ReadAllText(path).Length > 0)
+                        {
+                            string input = File.ReadAllText(path);
+
+                            //Regular Expression
+                            string[] lines = Regex.Split(input, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+
+                            foreach (string line in lines)
+                            {
+                                try
+                                {
+                                    _database.UpdateDatabase(line);
+                                }
+                                catch (Exception)
+                                {
+
+                                }
+                            }
+                        }
+                    }
+
+                    var noSQL = Convert.ToInt16(file.Name.Split('-')[1].Split('.')[0]);
+                    var date_SQL = DateTime.Now;
+
+                    _database.SaveConfigurationUpdate(noSQL, date_SQL);
+
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}
