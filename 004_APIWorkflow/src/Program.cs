@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using DAL.Workflow;
+using ApplicationContext = DAL.Workflow.ApplicationContext;
 using DAL.Workflow.IRepositories;
 using DAL.Workflow.Repositories;
 using Microsoft.AspNetCore.Hosting;

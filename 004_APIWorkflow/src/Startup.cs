@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using API.Workflow.Filters;
+using DAL.BasicData.ApplicationContext;
+using Hangfire;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using AppConfiguration = DAL.Workflow.ApplicationContext.AppConfiguration;
+
+namespace API.Workflow
+{
+    public class Startup
+    {
+        public Startup(IConfiguration configuration)
+        {
+            Configuration = configuration;
+        }
+
+        public IConfiguration Configuration { get; }
+
+        public void ConfigureServices(IServiceCollection services)
+        {
+            ConnectionManager.dbServer = Configuration["dbServer"];
+            ConnectionManager.dbName = Configuration["dbName"];
+            ConnectionManager.logDbName = Configuration["logDbName"];
+            ConnectionManager.SetAppConnectionString();
+
+            AppConfiguration.IsHijri = Configuration.GetValue<bool>("IsHijri");
+            AppConfiguration.SqlScriptFolderPath = Path.Combine(AppContext.BaseDirectory, Configuration["SqlScriptFolderPath"]).TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
+            UpdateDataBaseWithFile.Update();
+
+            services.AddControllers();
+            services.AddHangfire(configuration => configuration.UseInMemoryStorage());
+            services.AddHangfireServer();
+        }
+
+        public void Configure(IApplicationBuilder app)
+        {
+            app.UseRouting();
+            app.UseHangfireDashboard("/hangfire", new DashboardOptions { Authorization = new[] { new HangFireAuthorizationFilter() } });
+            app.UseEndpoints(endpoints => endpoints.MapControllers());
+        }
+    }
+}
