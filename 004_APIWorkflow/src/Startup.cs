@@ -4,6 +4,7 @@ using API.Workflow.Filters;
 using DAL.BasicData.ApplicationContext;
 using Hangfire;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using AppConfiguration = DAL.Workflow.ApplicationContext.AppConfiguration;
@@ -29,6 +30,9 @@ namespace API.Workflow
             AppConfiguration.IsHijri = Configuration.GetValue<bool>("IsHijri");
             AppConfiguration.SqlScriptFolderPath = Path.Combine(AppContext.BaseDirectory, Configuration["SqlScriptFolderPath"]).TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
             UpdateDataBaseWithFile.Update();
+
+            services.AddDbContext<BasicDataContext>(options => options.UseSqlServer(ConnectionManager.BranchConnectionString));
+            services.AddScoped<DAL.BasicData.IUnitOfWork, DAL.BasicData.UnitOfWork>();
 
             services.AddControllers();
             services.AddHangfire(configuration => configuration.UseInMemoryStorage());

@@ -1,6 +1,8 @@
 // Stand-in for a SQL Server connection: a SQLite connection whose commands rewrite the T-SQL idioms
 // the project's SQL uses into SQLite, so raw DbCommands are covered as well as EF's own.
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Data.Common;
 using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
@@ -36,7 +38,19 @@ namespace SqlServer.StandIn
     public static class TSqlRewriter
     {
         /// <summary>SQLite text of the stored procedures, by name; parameters keep their names.</summary>
-        public static readonly Dictionary<string, string> Procedures = new Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
+        public static readonly Dictionary<string, string> Procedures = LoadProcedures();
+
+        private static Dictionary<string, string> LoadProcedures()
+        {
+            var procedures = new Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
+            var assembly = typeof(TSqlRewriter).Assembly;
+            foreach (var resource in assembly.GetManifestResourceNames().Where(n => n.StartsWith("Procedures.")))
+            {
+                using var reader = new StreamReader(assembly.GetManifestResourceStream(resource));
+                procedures[resource.Substring("Procedures.".Length)] = reader.ReadToEnd();
+            }
+            return procedures;
+        }
 
         private const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.Singleline;
 

@@ -4,6 +4,7 @@ using System.IO;
 using API.Workflow;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.Configuration;
 using Xunit;
 
@@ -21,6 +22,7 @@ namespace Enterprise.Tests
             _settings = settings ?? new Dictionary<string, string>();
             _settings["dbName"] = dbName;
             _settings["logDbName"] = dbName + "Log";
+            SqliteConnection.ClearAllPools();
             if (fresh)
                 foreach (var name in new[] { dbName, dbName + "Log" })
                     File.Delete(Path.Combine(AppContext.BaseDirectory, name + ".db"));

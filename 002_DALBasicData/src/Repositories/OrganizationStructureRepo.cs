@@ -141,9 +141,8 @@ namespace DAL.BasicData.Repositories
         public IList<object> GetOrganizationChartLevelsStoreProcedure(int id, int? groupId)
         {
             var parameter001 = new SqlParameter("@id", id);
-            var parameter002 = new SqlParameter("@groupId", groupId);
-            // Rows come back untyped from the stored procedure; a null groupId is sent as a
-            // parameter with no value.
+            var parameter002 = new SqlParameter("@groupId", (object)groupId ?? DBNull.Value);
+            // Rows come back untyped from the stored procedure; a null groupId is sent as NULL.
             var result = _context.GetDynamicResult("exec dbo.GetOrganizationChartLevels @id, @groupId", parameter001, parameter002).ToList();
             return result;
         }

@@ -1,0 +1,14 @@
+using System;
+
+namespace DAL.BasicData.Entities
+{
+    public class OrgStructureUserEmployee
+    {
+        public int OrgStructureUserEmployeeId { get; set; }
+        public int EmployeeCode { get; set; }
+        public int OrganizationStructureCode { get; set; }
+        public int SecurityUserCode { get; set; }
+        public Creation Audit { get; set; }
+        public SecurityUser SecurityUser { get; set; }
+    }
+}
