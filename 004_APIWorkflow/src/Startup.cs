@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using API.Workflow.Filters;
+using BLL.BasicData;
+using BLL.BasicData._IAppServices;
+using BLL.BasicData.AppServices;
 using DAL.BasicData.ApplicationContext;
 using Hangfire;
 using Microsoft.AspNetCore.Builder;
@@ -33,6 +36,17 @@ namespace API.Workflow
 
             services.AddDbContext<BasicDataContext>(options => options.UseSqlServer(ConnectionManager.BranchConnectionString));
             services.AddScoped<DAL.BasicData.IUnitOfWork, DAL.BasicData.UnitOfWork>();
+
+            services.AddAutoMapper(typeof(BasicDataProfile));
+            services.AddScoped<ICountryAppService, CountryAppService>();
+            services.AddScoped<ICityAppService, CityAppService>();
+            services.AddScoped<IReligionAppServices, ReligionAppServices>();
+            services.AddScoped<IConditionAppService, ConditionAppService>();
+            services.AddScoped<IConditionCategoryAppService, ConditionCategoryAppService>();
+            services.AddScoped<IPositionAppService, PositionAppService>();
+            services.AddScoped<IPositionConditionAppService, PositionConditionAppService>();
+            services.AddScoped<IOrganizationCategoryAppService, OrganizationCategoryAppService>();
+            services.AddScoped<IOrganizationGroupAppService, OrganizationGroupAppService>();
 
             services.AddControllers();
             services.AddHangfire(configuration => configuration.UseInMemoryStorage());

@@ -15,25 +15,12 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
-    public class BasicDataLayerTests : IDisposable
+    public class BasicDataLayerTests : ProgramScope
     {
-        private readonly ProgramFactory _factory = new ProgramFactory("BasicDataLayer");
-        private readonly IServiceScope _scope;
+        public BasicDataLayerTests() : base("BasicDataLayer") { }
 
-        public BasicDataLayerTests()
-        {
-            _factory.CreateClient();
-            _scope = _factory.Services.CreateScope();
-        }
-
-        public void Dispose()
-        {
-            _scope.Dispose();
-            _factory.Dispose();
-        }
-
-        private IUnitOfWork UnitOfWork => _scope.ServiceProvider.GetRequiredService<IUnitOfWork>();
-        private BasicDataContext Context => _scope.ServiceProvider.GetRequiredService<BasicDataContext>();
+        private IUnitOfWork UnitOfWork => Get<IUnitOfWork>();
+        private BasicDataContext Context => Get<BasicDataContext>();
 
         private static long LogRows()
         {

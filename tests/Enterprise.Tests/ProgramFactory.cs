@@ -34,3 +34,28 @@ namespace Enterprise.Tests
         }
     }
 }
+
+namespace Enterprise.Tests
+{
+    /// <summary>A fresh program for each test, and a service scope of it, as a request would have.</summary>
+    public abstract class ProgramScope : System.IDisposable
+    {
+        protected readonly ProgramFactory Factory;
+        protected readonly Microsoft.Extensions.DependencyInjection.IServiceScope Scope;
+
+        protected ProgramScope(string dbName)
+        {
+            Factory = new ProgramFactory(dbName);
+            Factory.CreateClient();
+            Scope = Microsoft.Extensions.DependencyInjection.ServiceProviderServiceExtensions.CreateScope(Factory.Services);
+        }
+
+        protected T Get<T>() => Microsoft.Extensions.DependencyInjection.ServiceProviderServiceExtensions.GetRequiredService<T>(Scope.ServiceProvider);
+
+        public void Dispose()
+        {
+            Scope.Dispose();
+            Factory.Dispose();
+        }
+    }
+}

@@ -53,6 +53,7 @@ namespace DAL.BasicData.Repositories
         public async Task<IEnumerable<PositionCondition>> GetAll()
         {
             var conditionsList = await _context.PositionConditions
+                                               .Include(p => p.Condition)
                                                .ToListAsync();
 
             return conditionsList;

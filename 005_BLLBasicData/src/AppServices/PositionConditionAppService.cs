@@ -138,7 +138,8 @@ namespace BLL.BasicData.AppServices
             var unSelectedItem = lstPositionConditionModels.Where(p => p.IsSelected == false).ToList();
             bool isDeletedItemRelatedData = false;
 
-            var positionConditionLst = await GetAll();
+            // Read from the repository: GetAll refuses an empty table, and the first link must still save.
+            var positionConditionLst = _mapper.Map<IList<PositionConditionDto>>(await _unitOfWork.PositionConditionRepo.GetAll());
             var saveResult = 0;
 
             //Except ConditionCategory
@@ -171,12 +172,12 @@ namespace BLL.BasicData.AppServices
             {
                 if (positionConditionLst.Any(p => p.PositionCode == item.PositionCode && p.ConditionCode == item.ConditionCode))
                 {
-                    var entity = Mapper.Map<PositionConditionDto, PositionCondition>(item);
+                    var entity = _mapper.Map<PositionConditionDto, PositionCondition>(item);
                     _unitOfWork.PositionConditionRepo.Edit(entity);
                 }
                 else
                 {
-                    var entity = Mapper.Map<PositionConditionDto, PositionCondition>(item);
+                    var entity = _mapper.Map<PositionConditionDto, PositionCondition>(item);
                     _unitOfWork.PositionConditionRepo.Add(entity);
                 }
 
