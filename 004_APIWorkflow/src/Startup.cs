@@ -47,6 +47,9 @@ namespace API.Workflow
             services.AddScoped<IPositionConditionAppService, PositionConditionAppService>();
             services.AddScoped<IOrganizationCategoryAppService, OrganizationCategoryAppService>();
             services.AddScoped<IOrganizationGroupAppService, OrganizationGroupAppService>();
+            services.AddScoped<IOrganizationStructureAppService, OrganizationStructureAppService>();
+            services.AddScoped<IOrganizationStructureUserPrivilegeAppService, OrganizationStructureUserPrivilegeAppService>();
+            services.AddScoped<IAddOrgStructureAppService, AddOrgStructureAppService>();
 
             services.AddControllers();
             services.AddHangfire(configuration => configuration.UseInMemoryStorage());

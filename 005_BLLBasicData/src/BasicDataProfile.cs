@@ -34,6 +34,23 @@ namespace BLL.BasicData
             CreateMap<OrganizationGroup, OrganizationGroupDto>().IncludeMembers(s => s.Audit);
             CreateMap<OrganizationGroupDto, OrganizationGroup>().ForMember(d => d.Audit, o => o.MapFrom(s => new CreateModify
                 { CreatedBy = s.CreatedBy, CreationDate = s.CreationDate ?? DateTime.Now, ModifiedBy = s.ModifiedBy, ModificationDate = s.ModificationDate }));
+
+            CreateMap<CreateModify, OrganizationStructureDto>(MemberList.None);
+            CreateMap<OrganizationStructure, OrganizationStructureDto>().IncludeMembers(s => s.Audit);
+            CreateMap<OrganizationStructureDto, OrganizationStructure>()
+                .ForMember(d => d.OrganizationStructureAndGroups, o => o.Ignore())
+                .ForMember(d => d.Audit, o => o.MapFrom(s => new CreateModify
+                    { CreatedBy = s.CreatedBy, CreationDate = s.CreationDate ?? DateTime.Now, ModifiedBy = s.ModifiedBy, ModificationDate = s.ModificationDate }));
+            CreateMap<OrganizationStructureAndGroups, OrganizationStructureAndGroupsDto>().ReverseMap()
+                .ForMember(d => d.OrganizationStructure, o => o.Ignore()).ForMember(d => d.OrganizationGroup, o => o.Ignore());
+
+            CreateMap<Creation, OrgStructureUserEmployeeDto>(MemberList.None);
+            CreateMap<OrgStructureUserEmployee, OrgStructureUserEmployeeDto>().IncludeMembers(s => s.Audit);
+            CreateMap<OrgStructureUserEmployeeDto, OrgStructureUserEmployee>()
+                .ForMember(d => d.Audit, o => o.MapFrom(s => new Creation { CreatedBy = s.CreatedBy, CreationDate = s.CreationDate ?? DateTime.Now }));
+            CreateMap<OrgStructureUserPrivilegeDto, OrgStructureUserPrivilege>()
+                .ForMember(d => d.Audit, o => o.MapFrom(s => new Creation { CreatedBy = s.CreatedBy, CreationDate = s.CreationDate ?? DateTime.Now }));
+            CreateMap<Location, LocationDto>();
         }
     }
 }

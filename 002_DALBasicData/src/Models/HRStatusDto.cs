@@ -1,0 +1,7 @@
+namespace Models.BasicData
+{
+    public class HRStatusDto
+    {
+        public int HRStatusCode { get; set; }
+    }
+}
