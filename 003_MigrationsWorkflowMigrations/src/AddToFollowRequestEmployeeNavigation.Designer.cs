@@ -9,8 +9,6 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace Migrations.Workflow.Migrations
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20241212075524_AddToFollowRequestEmployeeNavigation")]
     partial class AddToFollowRequestEmployeeNavigation
     {
     }

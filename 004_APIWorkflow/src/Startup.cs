@@ -4,13 +4,18 @@ using API.Workflow.Filters;
 using BLL.BasicData;
 using BLL.BasicData._IAppServices;
 using BLL.BasicData.AppServices;
+using BLL.Workflow;
+using BLL.Workflow._IAppServices.Academic;
+using BLL.Workflow.AppServices.Academic;
+using DAL.Workflow.ApplicationContext;
+using DALTATO.Integration;
+using AppConfiguration = DAL.Workflow.ApplicationContext.AppConfiguration;
 using DAL.BasicData.ApplicationContext;
 using Hangfire;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using AppConfiguration = DAL.Workflow.ApplicationContext.AppConfiguration;
 
 namespace API.Workflow
 {
@@ -37,7 +42,12 @@ namespace API.Workflow
             services.AddDbContext<BasicDataContext>(options => options.UseSqlServer(ConnectionManager.BranchConnectionString));
             services.AddScoped<DAL.BasicData.IUnitOfWork, DAL.BasicData.UnitOfWork>();
 
-            services.AddAutoMapper(typeof(BasicDataProfile));
+            services.AddDbContext<WorkflowContext>(options => options.UseSqlServer(ConnectionManager.BranchConnectionString,
+                sqlServer => sqlServer.MigrationsAssembly(WorkflowContext.MigrationsAssembly)));
+            services.AddScoped<DAL.Workflow.IUnitOfWork, DAL.Workflow.UnitOfWork>();
+            services.AddSingleton<IIntegrationManagerForCore, IntegrationManagerForCore>();
+
+            services.AddAutoMapper(typeof(BasicDataProfile), typeof(WorkflowProfile));
             services.AddScoped<ICountryAppService, CountryAppService>();
             services.AddScoped<ICityAppService, CityAppService>();
             services.AddScoped<IReligionAppServices, ReligionAppServices>();
@@ -50,6 +60,10 @@ namespace API.Workflow
             services.AddScoped<IOrganizationStructureAppService, OrganizationStructureAppService>();
             services.AddScoped<IOrganizationStructureUserPrivilegeAppService, OrganizationStructureUserPrivilegeAppService>();
             services.AddScoped<IAddOrgStructureAppService, AddOrgStructureAppService>();
+            services.AddScoped<IAcademicAgencyNatureAppService, AcademicAgencyNatureAppService>();
+            services.AddScoped<IAcademicAuthorOrderAppService, AcademicAuthorOrderAppService>();
+            services.AddScoped<IAcademicAgencyTypeAppService, AcademicAgencyTypeAppService>();
+            services.AddScoped<IAcademicActivityTypeAppService, AcademicActivityTypeAppService>();
 
             services.AddControllers();
             services.AddHangfire(configuration => configuration.UseInMemoryStorage());
