@@ -5,8 +5,10 @@ using BLL.BasicData;
 using BLL.BasicData._IAppServices;
 using BLL.BasicData.AppServices;
 using BLL.Workflow;
+using BLL.Workflow._IAppServices;
 using BLL.Workflow._IAppServices.Academic;
 using BLL.Workflow.AppServices.Academic;
+using BLL.Workflow.AppServices.Attendance;
 using DAL.Workflow.ApplicationContext;
 using DALTATO.Integration;
 using AppConfiguration = DAL.Workflow.ApplicationContext.AppConfiguration;
@@ -64,6 +66,9 @@ namespace API.Workflow
             services.AddScoped<IAcademicAuthorOrderAppService, AcademicAuthorOrderAppService>();
             services.AddScoped<IAcademicAgencyTypeAppService, AcademicAgencyTypeAppService>();
             services.AddScoped<IAcademicActivityTypeAppService, AcademicActivityTypeAppService>();
+            services.AddScoped<IFingerAreaAppService, FingerAreaAppService>();
+            services.AddScoped<IFingerAreaRegionAppService, FingerAreaRegionAppService>();
+            services.AddScoped<IFingerAreaUnitAppService, FingerAreaUnitAppService>();
 
             services.AddControllers();
             services.AddHangfire(configuration => configuration.UseInMemoryStorage());

@@ -11,10 +11,16 @@ namespace DAL.Workflow
     public interface IUnitOfWork : IDisposable
     {
         LogData LogData { get; set; }
-        IAcademicLookupRepo<AcademicAgencyNature> AcademicAgencyNatureRepo { get; }
-        IAcademicLookupRepo<AcademicAuthorOrder> AcademicAuthorOrderRepo { get; }
-        IAcademicLookupRepo<AcademicAgencyType> AcademicAgencyTypeRepo { get; }
-        IAcademicLookupRepo<AcademicActivityType> AcademicActivityTypeRepo { get; }
+        IWorkflowRepo<AcademicAgencyNature> AcademicAgencyNatureRepo { get; }
+        IWorkflowRepo<AcademicAuthorOrder> AcademicAuthorOrderRepo { get; }
+        IWorkflowRepo<AcademicAgencyType> AcademicAgencyTypeRepo { get; }
+        IWorkflowRepo<AcademicActivityType> AcademicActivityTypeRepo { get; }
+        IFingerAreaRepo FingerAreaRepo { get; }
+        IFingerAreaRegionRepo FingerAreaRegionRepo { get; }
+        IFingerAreaUnitRepo FingerAreaUnitRepo { get; }
+        IFingerAreaEmployeeRepo FingerAreaEmployeeRepo { get; }
+        IFingerAreaCheckPointLogRepo FingerAreaCheckPointLogRepo { get; }
+        IEmployeeRepo EmployeeRepo { get; }
 
         /// <summary>
         /// Returns the number of state entries written.

@@ -27,10 +27,16 @@ namespace DAL.Workflow
             _basicDataContext = basicDataContext;
         }
 
-        public IAcademicLookupRepo<AcademicAgencyNature> AcademicAgencyNatureRepo => new AcademicLookupRepo<AcademicAgencyNature>(_context);
-        public IAcademicLookupRepo<AcademicAuthorOrder> AcademicAuthorOrderRepo => new AcademicLookupRepo<AcademicAuthorOrder>(_context);
-        public IAcademicLookupRepo<AcademicAgencyType> AcademicAgencyTypeRepo => new AcademicLookupRepo<AcademicAgencyType>(_context);
-        public IAcademicLookupRepo<AcademicActivityType> AcademicActivityTypeRepo => new AcademicLookupRepo<AcademicActivityType>(_context);
+        public IWorkflowRepo<AcademicAgencyNature> AcademicAgencyNatureRepo => new WorkflowRepo<AcademicAgencyNature>(_context);
+        public IWorkflowRepo<AcademicAuthorOrder> AcademicAuthorOrderRepo => new WorkflowRepo<AcademicAuthorOrder>(_context);
+        public IWorkflowRepo<AcademicAgencyType> AcademicAgencyTypeRepo => new WorkflowRepo<AcademicAgencyType>(_context);
+        public IWorkflowRepo<AcademicActivityType> AcademicActivityTypeRepo => new WorkflowRepo<AcademicActivityType>(_context);
+        public IFingerAreaRepo FingerAreaRepo => new FingerAreaRepo(_context);
+        public IFingerAreaRegionRepo FingerAreaRegionRepo => new FingerAreaRegionRepo(_context);
+        public IFingerAreaUnitRepo FingerAreaUnitRepo => new FingerAreaUnitRepo(_context);
+        public IFingerAreaEmployeeRepo FingerAreaEmployeeRepo => new FingerAreaEmployeeRepo(_context);
+        public IFingerAreaCheckPointLogRepo FingerAreaCheckPointLogRepo => new FingerAreaCheckPointLogRepo(_context);
+        public IEmployeeRepo EmployeeRepo => new EmployeeRepo(_basicDataContext);
 
         public void Dispose()
         {

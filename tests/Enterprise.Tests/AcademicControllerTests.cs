@@ -57,7 +57,7 @@ namespace Enterprise.Tests
         {
             var response = await _client.PutAsJsonAsync("/api/AcademicAgencyType/99", new { name = "X", arabic_Name = "X" });
 
-            Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+            Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
             Assert.False(string.IsNullOrEmpty(Json(response).GetProperty("message").GetString()));
         }
 

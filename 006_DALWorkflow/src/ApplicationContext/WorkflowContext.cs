@@ -19,6 +19,11 @@ namespace DAL.Workflow.ApplicationContext
             modelBuilder.ApplyConfiguration(new AcademicLookupConfig<AcademicAuthorOrder>());
             modelBuilder.ApplyConfiguration(new AcademicLookupConfig<AcademicAgencyType>());
             modelBuilder.ApplyConfiguration(new AcademicLookupConfig<AcademicActivityType>());
+            modelBuilder.ApplyConfiguration(new FingerAreaConfig());
+            modelBuilder.ApplyConfiguration(new FingerAreaEmployeeConfig());
+            modelBuilder.ApplyConfiguration(new FingerAreaRegionConfig());
+            modelBuilder.ApplyConfiguration(new FingerAreaUnitConfig());
+            modelBuilder.ApplyConfiguration(new FingerAreaCheckPointLogConfig());
             base.OnModelCreating(modelBuilder);
         }
 
@@ -26,5 +31,10 @@ namespace DAL.Workflow.ApplicationContext
         public DbSet<AcademicAuthorOrder> AcademicAuthorOrders { get; set; }
         public DbSet<AcademicAgencyType> AcademicAgencyTypes { get; set; }
         public DbSet<AcademicActivityType> AcademicActivityTypes { get; set; }
+        public DbSet<FingerArea> FingerAreas { get; set; }
+        public DbSet<FingerAreaEmployee> FingerAreaEmployees { get; set; }
+        public DbSet<FingerAreaRegion> FingerAreaRegions { get; set; }
+        public DbSet<FingerAreaUnit> FingerAreaUnits { get; set; }
+        public DbSet<FingerAreaCheckPointLog> FingerAreaCheckPointLogs { get; set; }
     }
 }

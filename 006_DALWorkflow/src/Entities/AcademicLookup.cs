@@ -3,7 +3,7 @@ using DAL.BasicData.Entities;
 namespace DAL.Workflow.Entities
 {
     /// <summary>A row of one of the academic lookup tables: a code, its names and its audit stamp.</summary>
-    public abstract class AcademicLookup
+    public abstract class AcademicLookup : IAuditedEntity
     {
         public int Code { get; set; }
         public string Name { get; set; }

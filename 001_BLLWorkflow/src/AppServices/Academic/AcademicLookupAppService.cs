@@ -15,11 +15,11 @@ namespace BLL.Workflow.AppServices.Academic
     {
         private readonly IUnitOfWork _unitOfWork;
         private readonly IMapper _mapper;
-        private readonly Func<IUnitOfWork, IAcademicLookupRepo<TEntity>> _repo;
+        private readonly Func<IUnitOfWork, IWorkflowRepo<TEntity>> _repo;
 
         public LogData LogData { get; set; }
 
-        protected AcademicLookupAppService(IUnitOfWork unitOfWork, IMapper mapper, Func<IUnitOfWork, IAcademicLookupRepo<TEntity>> repo)
+        protected AcademicLookupAppService(IUnitOfWork unitOfWork, IMapper mapper, Func<IUnitOfWork, IWorkflowRepo<TEntity>> repo)
         {
             _unitOfWork = unitOfWork;
             _mapper = mapper;

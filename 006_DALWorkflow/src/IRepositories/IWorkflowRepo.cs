@@ -2,7 +2,8 @@ using System.Collections.Generic;
 
 namespace DAL.Workflow.IRepositories
 {
-    public interface IAcademicLookupRepo<T>
+    /// <summary>Reads and writes the rows of one workflow table by their integer code.</summary>
+    public interface IWorkflowRepo<T>
     {
         IList<T> GetAll();
         T GetById(int id);

@@ -3,22 +3,25 @@ using System.Linq;
 using DAL.Workflow.ApplicationContext;
 using DAL.Workflow.Entities;
 using DAL.Workflow.IRepositories;
+using DALTATO.Exceptions;
 using Microsoft.EntityFrameworkCore;
+using Models.Workflow.Resource;
 
 namespace DAL.Workflow.Repositories
 {
-    public class AcademicLookupRepo<T> : IAcademicLookupRepo<T> where T : AcademicLookup
+    /// <summary>The rows of one table whose entity carries an audit stamp; an edit keeps the stored creation stamp.</summary>
+    public class WorkflowRepo<T> : IWorkflowRepo<T> where T : class, IAuditedEntity
     {
-        private readonly WorkflowContext _context;
+        protected readonly WorkflowContext _context;
 
-        public AcademicLookupRepo(WorkflowContext context)
+        public WorkflowRepo(WorkflowContext context)
         {
             _context = context;
         }
 
         public IList<T> GetAll()
         {
-            return _context.Set<T>().OrderBy(p => p.Code).ToList();
+            return _context.Set<T>().ToList();
         }
 
         public T GetById(int id)
@@ -33,8 +36,8 @@ namespace DAL.Workflow.Repositories
 
         public void Edit(T entity)
         {
-            // Single throws for a code that is not stored; the stored creation stamp is kept.
-            var stored = _context.Set<T>().Include(x => x.Audit).Single(c => c.Code == entity.Code);
+            var key = _context.Model.FindEntityType(typeof(T)).FindPrimaryKey().Properties.Single().PropertyInfo;
+            var stored = Stored((int)key.GetValue(entity));
             entity.Audit.CreationDate = stored.Audit.CreationDate;
             entity.Audit.CreatedBy = stored.Audit.CreatedBy;
             _context.Entry(stored).CurrentValues.SetValues(entity);
@@ -43,8 +46,13 @@ namespace DAL.Workflow.Repositories
 
         public void Remove(int id)
         {
-            // Single throws for a code that is not stored.
-            _context.Set<T>().Remove(_context.Set<T>().Single(c => c.Code == id));
+            _context.Set<T>().Remove(Stored(id));
+        }
+
+        /// <summary>The stored row; a code that is not stored is refused.</summary>
+        protected T Stored(int id)
+        {
+            return GetById(id) ?? throw new CustomException(string.Format(ValidationMessageRes.MsgRecordNotFound, typeof(T).Name, id));
         }
     }
 }
