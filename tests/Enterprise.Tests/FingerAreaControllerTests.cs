@@ -10,14 +10,12 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
-    /// <summary>Finger areas, their employees, regions and units, over HTTP.</summary>
-    public class FingerAreaControllerTests : ProgramScope
+    /// <summary>The program with three employees (10 and 11 working, 12 not) and a caller from Egypt.</summary>
+    public abstract class FingerAreaTestBase : ProgramScope
     {
         protected readonly HttpClient Client;
 
-        public FingerAreaControllerTests() : this("FingerArea") { }
-
-        protected FingerAreaControllerTests(string dbName) : base(dbName)
+        protected FingerAreaTestBase(string dbName) : base(dbName)
         {
             Client = Factory.CreateClient();
             Client.DefaultRequestHeaders.Add("UserCode", "1");
@@ -40,6 +38,12 @@ namespace Enterprise.Tests
             var area = await Send(HttpMethod.Post, "FingerArea/AddFingerArea", new { name, arabic_Name = name, latitude, longitude, radius = 200, isActive = true, wifiNetworkName = wifi });
             return area.GetProperty("fingerAreaCode").GetInt32();
         }
+    }
+
+    /// <summary>Finger areas, their employees, regions and units, over HTTP.</summary>
+    public class FingerAreaControllerTests : FingerAreaTestBase
+    {
+        public FingerAreaControllerTests() : base("FingerArea") { }
 
         [Fact]
         public async Task Areas_are_added_one_or_many_read_edited_and_deleted()
