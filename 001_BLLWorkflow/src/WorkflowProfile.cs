@@ -4,6 +4,7 @@ using DAL.BasicData.Entities;
 using DAL.Workflow.Entities;
 using DAL.Workflow.Models;
 using Models.Workflow;
+using Models.Workflow.AttendanceRequests.Dto;
 
 namespace BLL.Workflow
 {
@@ -22,6 +23,7 @@ namespace BLL.Workflow
                 .ForMember(d => d.FingerAreaUnits, o => o.Ignore()).ForMember(d => d.FingerAreaEmployees, o => o.Ignore());
             Audited<FingerAreaRegion, FingerAreaRegionModel>();
             Audited<FingerAreaUnit, FingerAreaUnitModel>();
+            Audited<PositionTask, PositionTasksDto>();
             CreateMap<FingerAreaCheckPointLog, FingerAreaCheckPointLogDto>().ReverseMap().ForMember(d => d.Audit, o => o.Ignore());
         }
 

@@ -7,8 +7,10 @@ using BLL.BasicData.AppServices;
 using BLL.Workflow;
 using BLL.Workflow._IAppServices;
 using BLL.Workflow._IAppServices.Academic;
+using BLL.Workflow._IAppServices.AttendanceRequests;
 using BLL.Workflow.AppServices.Academic;
 using BLL.Workflow.AppServices.Attendance;
+using BLL.Workflow.AppServices.AttendanceRequests;
 using DAL.Workflow.ApplicationContext;
 using DALTATO.Integration;
 using AppConfiguration = DAL.Workflow.ApplicationContext.AppConfiguration;
@@ -69,6 +71,7 @@ namespace API.Workflow
             services.AddScoped<IFingerAreaAppService, FingerAreaAppService>();
             services.AddScoped<IFingerAreaRegionAppService, FingerAreaRegionAppService>();
             services.AddScoped<IFingerAreaUnitAppService, FingerAreaUnitAppService>();
+            services.AddScoped<IPositionTaskAppService, PositionTaskAppService>();
 
             services.AddControllers();
             services.AddHangfire(configuration => configuration.UseInMemoryStorage());

@@ -21,6 +21,7 @@ namespace DAL.Workflow
         IFingerAreaEmployeeRepo FingerAreaEmployeeRepo { get; }
         IFingerAreaCheckPointLogRepo FingerAreaCheckPointLogRepo { get; }
         IEmployeeRepo EmployeeRepo { get; }
+        IPositionTaskRepo PositionTaskRepo { get; }
 
         /// <summary>
         /// Returns the number of state entries written.

@@ -37,6 +37,7 @@ namespace DAL.Workflow
         public IFingerAreaEmployeeRepo FingerAreaEmployeeRepo => new FingerAreaEmployeeRepo(_context);
         public IFingerAreaCheckPointLogRepo FingerAreaCheckPointLogRepo => new FingerAreaCheckPointLogRepo(_context);
         public IEmployeeRepo EmployeeRepo => new EmployeeRepo(_basicDataContext);
+        public IPositionTaskRepo PositionTaskRepo => new PositionTaskRepo(_context);
 
         public void Dispose()
         {

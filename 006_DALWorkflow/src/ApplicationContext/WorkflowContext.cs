@@ -24,6 +24,7 @@ namespace DAL.Workflow.ApplicationContext
             modelBuilder.ApplyConfiguration(new FingerAreaRegionConfig());
             modelBuilder.ApplyConfiguration(new FingerAreaUnitConfig());
             modelBuilder.ApplyConfiguration(new FingerAreaCheckPointLogConfig());
+            modelBuilder.ApplyConfiguration(new PositionTaskConfig());
             base.OnModelCreating(modelBuilder);
         }
 
@@ -36,5 +37,6 @@ namespace DAL.Workflow.ApplicationContext
         public DbSet<FingerAreaRegion> FingerAreaRegions { get; set; }
         public DbSet<FingerAreaUnit> FingerAreaUnits { get; set; }
         public DbSet<FingerAreaCheckPointLog> FingerAreaCheckPointLogs { get; set; }
+        public DbSet<PositionTask> PositionTasks { get; set; }
     }
 }
