@@ -3,7 +3,9 @@ using AutoMapper;
 using DAL.BasicData.Entities;
 using DAL.Workflow.Entities;
 using DAL.Workflow.Models;
+using DAL.Workflow.Entities.AdministrativeRequests;
 using Models.Workflow;
+using Models.Workflow.AdministrativeRequests.Dto;
 using Models.Workflow.AttendanceRequests.Dto;
 
 namespace BLL.Workflow
@@ -24,6 +26,7 @@ namespace BLL.Workflow
             Audited<FingerAreaRegion, FingerAreaRegionModel>();
             Audited<FingerAreaUnit, FingerAreaUnitModel>();
             Audited<PositionTask, PositionTasksDto>();
+            CreateMap<OverTimeRequest, OverTimeRequestGridDto>();
             CreateMap<FingerAreaCheckPointLog, FingerAreaCheckPointLogDto>().ReverseMap().ForMember(d => d.Audit, o => o.Ignore());
         }
 

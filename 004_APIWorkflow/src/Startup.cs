@@ -7,8 +7,10 @@ using BLL.BasicData.AppServices;
 using BLL.Workflow;
 using BLL.Workflow._IAppServices;
 using BLL.Workflow._IAppServices.Academic;
+using BLL.Workflow._IAppServices.AdministrativeRequests;
 using BLL.Workflow._IAppServices.AttendanceRequests;
 using BLL.Workflow.AppServices.Academic;
+using BLL.Workflow.AppServices.AdministrativeRequests;
 using BLL.Workflow.AppServices.Attendance;
 using BLL.Workflow.AppServices.AttendanceRequests;
 using DAL.Workflow.ApplicationContext;
@@ -72,6 +74,8 @@ namespace API.Workflow
             services.AddScoped<IFingerAreaRegionAppService, FingerAreaRegionAppService>();
             services.AddScoped<IFingerAreaUnitAppService, FingerAreaUnitAppService>();
             services.AddScoped<IPositionTaskAppService, PositionTaskAppService>();
+            services.AddScoped<IDisclaimerRequestAppService, DisclaimerRequestAppService>();
+            services.AddScoped<IOverTimeRequestAppService, OverTimeRequestAppService>();
 
             services.AddControllers();
             services.AddHangfire(configuration => configuration.UseInMemoryStorage());

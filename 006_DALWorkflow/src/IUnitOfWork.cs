@@ -22,6 +22,10 @@ namespace DAL.Workflow
         IFingerAreaCheckPointLogRepo FingerAreaCheckPointLogRepo { get; }
         IEmployeeRepo EmployeeRepo { get; }
         IPositionTaskRepo PositionTaskRepo { get; }
+        ITrackRepo TrackRepo { get; }
+        IEmployeeDelegationRepo EmployeeDelegationRepo { get; }
+        IDisclaimerRequestSignatureRepo DisclaimerRequestSignatureRepo { get; }
+        IAdministrativeRequestRepo AdministrativeRequestRepo { get; }
 
         /// <summary>
         /// Returns the number of state entries written.

@@ -38,6 +38,10 @@ namespace DAL.Workflow
         public IFingerAreaCheckPointLogRepo FingerAreaCheckPointLogRepo => new FingerAreaCheckPointLogRepo(_context);
         public IEmployeeRepo EmployeeRepo => new EmployeeRepo(_basicDataContext);
         public IPositionTaskRepo PositionTaskRepo => new PositionTaskRepo(_context);
+        public ITrackRepo TrackRepo => new TrackRepo(_context);
+        public IEmployeeDelegationRepo EmployeeDelegationRepo => new EmployeeDelegationRepo(_context);
+        public IDisclaimerRequestSignatureRepo DisclaimerRequestSignatureRepo => new DisclaimerRequestSignatureRepo(_context);
+        public IAdministrativeRequestRepo AdministrativeRequestRepo => new AdministrativeRequestRepo(_context);
 
         public void Dispose()
         {

@@ -1,5 +1,6 @@
 using DAL.Workflow.DbConfiguration;
 using DAL.Workflow.Entities;
+using DAL.Workflow.Entities.AdministrativeRequests;
 using Microsoft.EntityFrameworkCore;
 
 namespace DAL.Workflow.ApplicationContext
@@ -25,6 +26,12 @@ namespace DAL.Workflow.ApplicationContext
             modelBuilder.ApplyConfiguration(new FingerAreaUnitConfig());
             modelBuilder.ApplyConfiguration(new FingerAreaCheckPointLogConfig());
             modelBuilder.ApplyConfiguration(new PositionTaskConfig());
+            modelBuilder.ApplyConfiguration(new WfTrackConfig());
+            modelBuilder.ApplyConfiguration(new WfTrackDetailConfig());
+            modelBuilder.ApplyConfiguration(new WfUserTypeConfig());
+            modelBuilder.ApplyConfiguration(new EmployeeDelegationConfig());
+            modelBuilder.ApplyConfiguration(new DisclaimerRequestSignatureConfig());
+            modelBuilder.ApplyConfiguration(new OverTimeRequestConfig());
             base.OnModelCreating(modelBuilder);
         }
 
@@ -38,5 +45,10 @@ namespace DAL.Workflow.ApplicationContext
         public DbSet<FingerAreaUnit> FingerAreaUnits { get; set; }
         public DbSet<FingerAreaCheckPointLog> FingerAreaCheckPointLogs { get; set; }
         public DbSet<PositionTask> PositionTasks { get; set; }
+        public DbSet<WfTrack> WfTracks { get; set; }
+        public DbSet<WfUserType> WfUserTypes { get; set; }
+        public DbSet<EmployeeDelegation> EmployeeDelegations { get; set; }
+        public DbSet<DisclaimerRequestSignature> DisclaimerRequestSignatures { get; set; }
+        public DbSet<OverTimeRequest> OverTimeRequests { get; set; }
     }
 }

@@ -50,5 +50,17 @@ namespace DAL.Workflow.IRepositories
         /// </summary>
         IList<Employee> Search(string searchText, int? organizationStructureCode, string countryCode);
         IList<Employee> GetByCodes(IList<int> employeeCodes);
+
+        /// <summary>
+        /// The employee who acts as that user type for the requester: the employee of the user a User step names, the
+        /// manager of the requester's organization unit, or the requester. Null when there is none.
+        /// </summary>
+        int? GetEmployeeType(int? employeeCode, int userTypeId, int? userId);
+
+        /// <summary>The security user, by code; null when there is none.</summary>
+        SecurityUser GetUser(int userCode);
+
+        /// <summary>The code of the employee's security user; 0 when the employee has none.</summary>
+        int GetUserCode(int employeeCode);
     }
 }

@@ -144,5 +144,34 @@ namespace DAL.Workflow.Repositories
         {
             return _context.Employees.Where(p => employeeCodes.Contains(p.EmployeeCode)).OrderBy(p => p.EmployeeCode).ToList();
         }
+
+        public int? GetEmployeeType(int? employeeCode, int userTypeId, int? userId)
+        {
+            switch (userTypeId)
+            {
+                case WfUserTypes.User:
+                    return _context.SecurityUsers.Where(p => p.SecurityUserCode == userId).Select(p => p.EmployeeCode).FirstOrDefault();
+                case WfUserTypes.OrganizationUnitManager:
+                    var unitCode = _context.Employees.Where(p => p.EmployeeCode == employeeCode).Select(p => p.OrganizationStructureCode).FirstOrDefault();
+                    var managerCode = _context.OrganizationStructureAndGroups
+                        .Where(p => p.OrganizationStructure.OrganizationStructureCode == unitCode && p.ManagerCode != 0)
+                        .OrderBy(p => p.OrganizationStructureAndGroupsCode).Select(p => (int?)p.ManagerCode).FirstOrDefault();
+                    return managerCode;
+                case WfUserTypes.Requester:
+                    return employeeCode;
+                default:
+                    return null;
+            }
+        }
+
+        public SecurityUser GetUser(int userCode)
+        {
+            return _context.SecurityUsers.Find(userCode);
+        }
+
+        public int GetUserCode(int employeeCode)
+        {
+            return _context.SecurityUsers.Where(p => p.EmployeeCode == employeeCode).OrderBy(p => p.SecurityUserCode).Select(p => p.SecurityUserCode).FirstOrDefault();
+        }
     }
 }

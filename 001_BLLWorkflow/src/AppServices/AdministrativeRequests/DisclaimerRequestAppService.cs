@@ -1,7 +1,6 @@
 using AutoMapper;
 using BLL.Workflow._IAppServices;
 using BLL.Workflow._IAppServices.AdministrativeRequests;
-using DAL.BasicData;
 using DAL.Workflow;
 using DAL.Workflow.Entities;
 using DAL.Workflow.Entities.AdministrativeRequests;
