@@ -5,6 +5,7 @@ using Models.Workflow.Resource;
 
 using Models.Workflow.FinancialRequests.Resource;
 using DAL.Workflow;
+using ApplicationContext = DAL.Workflow.ApplicationContext;
 using Models.Workflow;
 using Models.Workflow.BasicData.Dto;
 
