@@ -34,7 +34,7 @@ namespace BLL.Workflow
         /// Maps an entity with an owned audit stamp and a model with the stamp's members; the map back creates the stamp
         /// (now, when the model gives no creation date).
         /// </summary>
-        private IMappingExpression<TModel, TEntity> Audited<TEntity, TModel>() where TEntity : IAuditedEntity where TModel : IAuditedModel
+        private IMappingExpression<TModel, TEntity> Audited<TEntity, TModel>() where TEntity : IAuditedEntity where TModel : AuditedModel
         {
             CreateMap<CreateModify, TModel>(MemberList.None);
             CreateMap<TEntity, TModel>().IncludeMembers(s => s.Audit);

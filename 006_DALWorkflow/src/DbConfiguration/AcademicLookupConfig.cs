@@ -13,8 +13,7 @@ namespace DAL.Workflow.DbConfiguration
             builder.HasKey(c => c.Code);
             builder.Property(c => c.Name).IsRequired().HasMaxLength(250);
             builder.Property(c => c.Arabic_Name).IsRequired().HasMaxLength(250);
-            builder.OwnsOne(b => b.Audit).Property(b => b.CreationDate).IsRequired().HasColumnType("datetime");
-            builder.OwnsOne(b => b.Audit).Property(b => b.ModificationDate).IsRequired(false).HasColumnType("datetime");
+            builder.OwnsAudit();
         }
     }
 }

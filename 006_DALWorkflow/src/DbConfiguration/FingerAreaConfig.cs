@@ -13,8 +13,7 @@ namespace DAL.Workflow.DbConfiguration
             builder.Property(c => c.Name).IsRequired().HasMaxLength(250);
             builder.Property(c => c.Arabic_Name).IsRequired().HasMaxLength(250);
             builder.Property(c => c.WifiNetworkName).HasMaxLength(250);
-            builder.OwnsOne(b => b.Audit).Property(b => b.CreationDate).IsRequired().HasColumnType("datetime");
-            builder.OwnsOne(b => b.Audit).Property(b => b.ModificationDate).IsRequired(false).HasColumnType("datetime");
+            builder.OwnsAudit();
             builder.HasOne(b => b.FingerAreaRegion).WithMany().IsRequired(false).HasForeignKey(b => b.FingerAreaRegionCode);
             builder.HasMany(b => b.FingerAreaUnits).WithOne().HasForeignKey(b => b.FingerAreaCode);
             builder.HasMany(b => b.FingerAreaEmployees).WithOne().HasForeignKey(b => b.FingerAreaCode);
@@ -38,8 +37,7 @@ namespace DAL.Workflow.DbConfiguration
             builder.HasKey(c => c.FingerAreaRegionCode);
             builder.Property(c => c.Name).IsRequired().HasMaxLength(250);
             builder.Property(c => c.Arabic_Name).IsRequired().HasMaxLength(250);
-            builder.OwnsOne(b => b.Audit).Property(b => b.CreationDate).IsRequired().HasColumnType("datetime");
-            builder.OwnsOne(b => b.Audit).Property(b => b.ModificationDate).IsRequired(false).HasColumnType("datetime");
+            builder.OwnsAudit();
         }
     }
 
@@ -51,8 +49,7 @@ namespace DAL.Workflow.DbConfiguration
             builder.HasKey(c => c.FingerAreaUnitCode);
             builder.Property(c => c.Name).IsRequired().HasMaxLength(250);
             builder.Property(c => c.Arabic_Name).IsRequired().HasMaxLength(250);
-            builder.OwnsOne(b => b.Audit).Property(b => b.CreationDate).IsRequired().HasColumnType("datetime");
-            builder.OwnsOne(b => b.Audit).Property(b => b.ModificationDate).IsRequired(false).HasColumnType("datetime");
+            builder.OwnsAudit();
         }
     }
 }
@@ -67,8 +64,7 @@ namespace DAL.Workflow.DbConfiguration
             builder.HasKey(c => c.FingerAreaCheckPointLogCode);
             builder.Property(c => c.LogDate).HasColumnType("datetime");
             builder.Property(c => c.WifiNetworkName).HasMaxLength(250);
-            builder.OwnsOne(b => b.Audit).Property(b => b.CreationDate).IsRequired().HasColumnType("datetime");
-            builder.OwnsOne(b => b.Audit).Property(b => b.ModificationDate).IsRequired(false).HasColumnType("datetime");
+            builder.OwnsAudit();
         }
     }
 }

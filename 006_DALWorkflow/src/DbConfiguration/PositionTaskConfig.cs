@@ -13,8 +13,7 @@ namespace DAL.Workflow.DbConfiguration
             builder.Property(c => c.PositionCode).IsRequired().HasMaxLength(450);
             builder.Property(c => c.Name).IsRequired().HasMaxLength(500);
             builder.Property(c => c.Arabic_Name).IsRequired().HasMaxLength(500);
-            builder.OwnsOne(b => b.Audit).Property(b => b.CreationDate).IsRequired().HasColumnType("datetime");
-            builder.OwnsOne(b => b.Audit).Property(b => b.ModificationDate).IsRequired(false).HasColumnType("datetime");
+            builder.OwnsAudit();
         }
     }
 }

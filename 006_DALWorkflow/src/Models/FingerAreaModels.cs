@@ -4,12 +4,12 @@ using DALTATO.ExtensionMethods.Paging;
 namespace DAL.Workflow.Models
 {
     /// <summary>Who created and who last edited a row, and when, as the controllers stamp it.</summary>
-    public interface IAuditedModel
+    public abstract class AuditedModel
     {
-        int? CreatedBy { get; set; }
-        DateTime? CreationDate { get; set; }
-        int? ModifiedBy { get; set; }
-        DateTime? ModificationDate { get; set; }
+        public int? CreatedBy { get; set; }
+        public DateTime? CreationDate { get; set; }
+        public int? ModifiedBy { get; set; }
+        public DateTime? ModificationDate { get; set; }
     }
 
     /// <summary>A search over finger areas or regions: text in the names, and for areas their state and region.</summary>
@@ -21,7 +21,7 @@ namespace DAL.Workflow.Models
         public PagingRequest PagingRequest { get; set; }
     }
 
-    public class FingerAreaModel : IAuditedModel
+    public class FingerAreaModel : AuditedModel
     {
         public int FingerAreaCode { get; set; }
         public int SerialNo { get; set; }
@@ -33,32 +33,20 @@ namespace DAL.Workflow.Models
         public int? FingerAreaRegionCode { get; set; }
         public bool IsActive { get; set; }
         public string WifiNetworkName { get; set; }
-        public int? CreatedBy { get; set; }
-        public DateTime? CreationDate { get; set; }
-        public int? ModifiedBy { get; set; }
-        public DateTime? ModificationDate { get; set; }
     }
 
-    public class FingerAreaRegionModel : IAuditedModel
+    public class FingerAreaRegionModel : AuditedModel
     {
         public int FingerAreaRegionCode { get; set; }
         public string Name { get; set; }
         public string Arabic_Name { get; set; }
-        public int? CreatedBy { get; set; }
-        public DateTime? CreationDate { get; set; }
-        public int? ModifiedBy { get; set; }
-        public DateTime? ModificationDate { get; set; }
     }
 
-    public class FingerAreaUnitModel : IAuditedModel
+    public class FingerAreaUnitModel : AuditedModel
     {
         public int FingerAreaUnitCode { get; set; }
         public int FingerAreaCode { get; set; }
         public string Name { get; set; }
         public string Arabic_Name { get; set; }
-        public int? CreatedBy { get; set; }
-        public DateTime? CreationDate { get; set; }
-        public int? ModifiedBy { get; set; }
-        public DateTime? ModificationDate { get; set; }
     }
 }
