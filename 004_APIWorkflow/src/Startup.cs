@@ -15,13 +15,13 @@ using BLL.Workflow.AppServices.Attendance;
 using BLL.Workflow.AppServices.AttendanceRequests;
 using DAL.Workflow.ApplicationContext;
 using DALTATO.Integration;
-using AppConfiguration = DAL.Workflow.ApplicationContext.AppConfiguration;
 using DAL.BasicData.ApplicationContext;
 using Hangfire;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using AppConfiguration = DAL.Workflow.ApplicationContext.AppConfiguration;
 
 namespace API.Workflow
 {
