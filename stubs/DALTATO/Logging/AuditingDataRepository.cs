@@ -30,7 +30,6 @@ namespace Logging.Model
     public class AuditDataModel
     {
         public string TableName { get; set; }
-        public string KeyValues { get; set; }
         public string Action { get; set; }
         public string OldValues { get; set; }
         public string NewValues { get; set; }
@@ -86,12 +85,12 @@ namespace Logging
                 Remarks nvarchar(max), ActionDate datetime)");
             foreach (var row in auditData)
             {
-                var keys = row.Entry?.Properties.Where(p => p.Metadata.IsPrimaryKey()).ToDictionary(p => p.Metadata.Name, p => p.CurrentValue);
+                var keys = row.Entry.Properties.Where(p => p.Metadata.IsPrimaryKey()).ToDictionary(p => p.Metadata.Name, p => p.CurrentValue);
                 var log = row.LogData ?? new LogDataModel();
                 context.Database.ExecuteSqlRaw(@"INSERT INTO dbo.AuditLog (TableName, KeyValues, Action, OldValues, NewValues, UserCode, UserName, UserNameAr,
                     MenuCode, MenuName, MenuNameAr, IPAddress, UserNameWin, Remarks, ActionDate)
                     VALUES (@table, @keys, @action, @old, @new, @user, @userName, @userNameAr, @menu, @menuName, @menuNameAr, @ip, @win, @remarks, @date)",
-                    new SqlParameter("@table", row.TableName), new SqlParameter("@keys", keys == null ? row.KeyValues : JsonSerializer.Serialize(keys)),
+                    new SqlParameter("@table", row.TableName), new SqlParameter("@keys", JsonSerializer.Serialize(keys)),
                     new SqlParameter("@action", row.Action), new SqlParameter("@old", (object)row.OldValues ?? DBNull.Value),
                     new SqlParameter("@new", (object)row.NewValues ?? DBNull.Value), new SqlParameter("@user", log.UserCode),
                     new SqlParameter("@userName", (object)log.UserDescription ?? DBNull.Value), new SqlParameter("@userNameAr", (object)log.UserDescriptionAr ?? DBNull.Value),
