@@ -58,14 +58,16 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public async Task A_new_religion_takes_the_next_code()
+        public async Task The_first_religion_takes_code_1_and_a_new_one_the_next_code()
         {
-            Get<BasicDataContext>().Database.ExecuteSqlRaw("INSERT INTO Religion (ReligionCode, Name, Arabic_Name) VALUES (4, 'First', 'First')");
+            var first = new ReligionDto { Name = "First", Arabic_Name = "First" };
+            await Get<IReligionAppServices>().Save(first);
+            Get<BasicDataContext>().Database.ExecuteSqlRaw("INSERT INTO Religion (ReligionCode, Name, Arabic_Name) VALUES (4, 'Fourth', 'Fourth')");
             var religion = new ReligionDto { Name = "Second", Arabic_Name = "Second" };
 
             await Get<IReligionAppServices>().Save(religion);
 
-            Assert.Equal(5, religion.ReligionCode);
+            Assert.Equal((1, 5), (first.ReligionCode, religion.ReligionCode));
             Assert.Equal("Second", (await Get<IReligionAppServices>().GetById(5)).Name);
         }
 

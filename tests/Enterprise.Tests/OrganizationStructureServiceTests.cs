@@ -24,7 +24,7 @@ namespace Enterprise.Tests
             var codes = new List<int>();
             for (var priority = 1; priority <= count; priority++)
             {
-                var category = new OrganizationCategoryDto { Name = "Level " + priority, Arabic_Name = "مستوى", priority = priority, Color = "red", FontColor = "black" };
+                var category = new OrganizationCategoryDto { Name = "Level " + priority, Arabic_Name = "مستوى", priority = priority * 10, Color = "red", FontColor = "black" };
                 await Get<IOrganizationCategoryAppService>().Save(category);
                 codes.Add(category.OrganizationCategoryCode.Value);
             }
@@ -53,16 +53,18 @@ namespace Enterprise.Tests
         private Task<int> Root() => Get<DAL.BasicData.IUnitOfWork>().OrganizationStructureRepo.GetOrgStructureBaseId();
 
         [Fact]
-        public async Task A_unit_is_saved_with_its_groups_and_removed_with_its_first_child()
+        public async Task A_unit_is_saved_with_its_groups_and_removed_with_every_unit_below()
         {
             var group = await Group("North", 1);
             var unit = await Unit(1, await Root(), null, group);
 
             Assert.Equal(group, Assert.Single((await Structures.GetById(unit)).OrganizationStructureAndGroups).OrganizationGroupCode);
             Assert.Equal(new[] { await Root(), unit }, (await Structures.GetOrganizationStructureWithGroups(group)).Select(u => u.OrganizationStructureId.Value).OrderBy(id => id));
-            var child = await Unit(2, unit);
+            await Unit(2, unit, null, group);
+            await Unit(4, await Unit(3, unit, null, group), null, group);
             await Structures.Remove(unit);
             Assert.Equal(new[] { await Root() }, (await Structures.GetAll()).Select(u => u.OrganizationStructureId.Value));
+            Assert.Empty(Get<BasicDataContext>().OrganizationStructureAndGroups);
         }
 
         [Fact]
@@ -112,6 +114,7 @@ namespace Enterprise.Tests
             var deep = await Unit(3, middle, categories[1]);
 
             Assert.Equal(categories[1], await Structures.GetCategoryToNextStructure(top));
+            Assert.Equal(categories[0], await Structures.GetCategoryToNextStructure(0));
             Assert.Equal("ValidateOrganizationStructureAdd", (await Assert.ThrowsAsync<Exception>(() => Structures.GetCategoryToNextStructure(deep))).Message);
         }
 
@@ -130,7 +133,7 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public async Task A_users_units_and_employees_are_saved_and_listed_by_country_rule()
+        public async Task A_users_units_and_employees_are_saved_replaced_and_listed_by_country_rule()
         {
             var root = await Root();
             var unit = await Unit(5, root);
@@ -150,6 +153,13 @@ namespace Enterprise.Tests
             var byStatus = Assert.Single(await service.GetOrgStructureUserEmployees(3, unit.ToString(), "SA"));
             Assert.Equal((10, true), (byStatus.EmployeeCode, byStatus.IsSelected));
             Assert.Equal(11, Assert.Single(await service.GetOrgStructureUserEmployees(3, unit.ToString(), "EG")).EmployeeCode);
+
+            await Unit(6, root);
+            await service.Save(new OrgStructureUserEmployeeDto { OrgStructureUserEmployeeList = new List<OrgStructureUserEmployeeDto>(), OrgStructureUserPrivilegeList = new List<OrgStructureUserPrivilegeDto> { new OrgStructureUserPrivilegeDto { SecurityUserCode = 3, OrganizationStructureCode = 6 } } });
+            Assert.Equal(new[] { 6 }, await service.GetStructureUserPrivilege(3));
+            Assert.Empty(Get<BasicDataContext>().OrgStructureUserEmployees);
+            await service.Save(new OrgStructureUserEmployeeDto { SecurityUserCode = 3, OrgStructureUserEmployeeList = new List<OrgStructureUserEmployeeDto>(), OrgStructureUserPrivilegeList = new List<OrgStructureUserPrivilegeDto>() });
+            Assert.Empty(await service.GetStructureUserPrivilege(3));
         }
 
         [Fact]
@@ -172,17 +182,35 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public async Task An_import_from_locations_adds_each_open_location_under_the_root()
+        public async Task An_import_from_locations_adds_each_open_location_under_the_root_with_its_managers()
         {
-            await Categories(2);
+            await Categories(4);
             await Group("All", 1);
             Sql("INSERT INTO Location (LocationCode, Name, Arabic_Name, Closed, ManagerCode) VALUES (4, 'Cairo office', 'القاهرة', 0, 7)");
+            Sql("INSERT INTO Divisions (DivisionCode, Name, Arabic_Name, MandatoryLocation) VALUES ('30', 'Sales', 'مبيعات', 4)");
+            Sql("INSERT INTO Departments (DepartmentCode, Name, Arabic_Name, DivisionCode, ManagerCode) VALUES ('40', 'North', 'شمال', '30', 600), ('41', 'South', 'جنوب', '30', 620)");
 
             Assert.True(await Get<IAddOrgStructureAppService>().SaveLocation(1, DateTime.Now));
 
             var office = (await Structures.GetAll()).Single(u => u.OrganizationStructureCode == 4);
             Assert.Equal(await Root(), office.ParentId);
-            Assert.Equal(7, Assert.Single((await Structures.GetById(office.OrganizationStructureId.Value)).OrganizationStructureAndGroups).ManagerCode);
+            var managers = Get<BasicDataContext>().OrganizationStructureAndGroups.Include(g => g.OrganizationStructure).ToDictionary(g => g.OrganizationStructure.OrganizationStructureCode, g => g.ManagerCode);
+            Assert.Equal((7, 600, 620), (managers[4], managers[40], managers[41]));
+        }
+
+        [Fact]
+        public async Task An_import_from_Org4_hangs_each_division_under_its_Org4_unit()
+        {
+            var categories = await Categories(3);
+            await Group("All", 1);
+            Sql("INSERT INTO Org4 (Org4Code, Name, Arabic_Name) VALUES ('A-12', 'Zone', 'منطقة')");
+            Sql("INSERT INTO Divisions (DivisionCode, Name, Arabic_Name, FatherCode) VALUES ('30', 'Sales', 'مبيعات', 'A-12')");
+
+            Assert.True(await Get<IAddOrgStructureAppService>().SaveOrg4(1, DateTime.Now, isFirstOrg: true));
+
+            var units = await Structures.GetAll();
+            var division = units.Single(u => u.OrganizationStructureCode == 30);
+            Assert.Equal((units.Single(u => u.OrganizationStructureCode == 12).OrganizationStructureId, categories[1]), (division.ParentId, division.OrganizationCategoryCode));
         }
 
         [Fact]

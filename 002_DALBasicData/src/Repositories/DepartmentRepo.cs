@@ -31,9 +31,9 @@ namespace DAL.BasicData.Repositories
         #region Queries
         public async Task<IEnumerable<Department>> GetAll(string divisionCode)
         {
-            // Runs synchronously; only name, Arabic name and code are filled, every other property
-            // keeps its default.
-            return _context.Departments.Where(p => p.DivisionCode == divisionCode).Select(s => new Department { Arabic_Name = s.Arabic_Name , DepartmentCode = s.DepartmentCode , Name = s.Name}).ToList();
+            // Runs synchronously; only name, Arabic name, code and manager are filled, every other
+            // property keeps its default.
+            return _context.Departments.Where(p => p.DivisionCode == divisionCode).Select(s => new Department { Arabic_Name = s.Arabic_Name , DepartmentCode = s.DepartmentCode , Name = s.Name, ManagerCode = s.ManagerCode}).ToList();
         }
         #endregion
     }

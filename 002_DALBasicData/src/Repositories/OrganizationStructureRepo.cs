@@ -89,12 +89,11 @@ namespace DAL.BasicData.Repositories
         }
         public void Remove(int id)
         {
-            // Only the first direct child is removed; further children and grandchildren stay in
-            // place.
-            var child = _context.OrganizationStructures.Where(p => p.ParentId == id).FirstOrDefault();
-            if (child != null)
+            // Every unit below is removed too, each with its group links, which are loaded so that
+            // they are deleted with their unit.
+            foreach (var child in _context.OrganizationStructures.Include(p => p.OrganizationStructureAndGroups).Where(p => p.ParentId == id).ToList())
             {
-                _context.OrganizationStructures.Remove(child);
+                Remove(child.OrganizationStructureId);
             }
             // Find returns null for an unknown id, and Remove then throws.
             var entity = _context.OrganizationStructures.Find(id);

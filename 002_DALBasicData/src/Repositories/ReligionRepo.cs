@@ -56,9 +56,9 @@ namespace DAL.BasicData.Repositories
         /// </summary>
         public async Task<byte> GetNextId()
         {
-            // The cast wraps without an error: a maximum of 255 gives 0. MaxAsync throws when the
-            // table is empty, because there is no maximum to add 1 to.
-            return (byte)(await _context.Religion.MaxAsync(p => p.ReligionCode) + 1);
+            // The cast wraps without an error: a maximum of 255 gives 0. An empty table has no
+            // maximum, so the first code is 1.
+            return (byte)((await _context.Religion.MaxAsync(p => (byte?)p.ReligionCode) ?? 0) + 1);
         }
 
         public async Task<Religion> GetById(byte id)

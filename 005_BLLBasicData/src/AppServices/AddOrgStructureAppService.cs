@@ -244,8 +244,6 @@ namespace BLL.BasicData.AppServices
             // the lowest-priority category.
             if (Org4Code != "")
             {
-                organizationStructureCode = await _unitOfWork.OrganizationStructureRepo.GetOrgStructureBaseId();
-
                 var divisionList = await _unitOfWork.DivisionRepo.GetAllForOrg4(Org4Code);
                 divisionListForLocation = divisionList.ToList();
                 organizationCategoryId = await _unitOfWork.OrganizationCategoryRepo.GetNextOrgCategoryIdWithMinpriority(organizationCategoryId.GetValueOrDefault());

@@ -193,10 +193,10 @@ namespace BLL.BasicData.AppServices
         {
             var entity = (await this._unitOfWork.OrganizationStructureRepo.GetAll()).Where(p => p.OrganizationStructureId == organizationStructureId).FirstOrDefault();
             var getOrganizationStructureById = _mapper.Map<OrganizationStructureDto>(entity);
-            // A root unit, or id 0, starts at the category with the maximum priority.
+            // A root unit, or id 0, starts at the category with the lowest priority value.
             if (organizationStructureId == 0 || getOrganizationStructureById.ParentId == 0)
             {
-                return _unitOfWork.OrganizationCategoryRepo.GetCategoryWithMaxpriority();
+                return await _unitOfWork.OrganizationCategoryRepo.GetOrgCategoryIdWithMinpriority();
             }
             await this.CheckLevelDependenceOnCategory((getOrganizationStructureById.OrganizationStructureId ?? 0));
 

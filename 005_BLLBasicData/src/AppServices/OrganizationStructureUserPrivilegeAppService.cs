@@ -120,7 +120,7 @@ namespace BLL.BasicData.AppServices
             return await this._unitOfWork.OrganizationStructureRepo.GetOrganizationStructureIdz(organizationStructureCodesz);
         }
         /// <summary>
-        /// The user is taken from the first employee row. An empty list gives user 0. Existing
+        /// The user is taken from the employee rows, else from the unit rows, else from the model. Existing
         /// employee and privilege rows are queued for removal before the new rows are added, and
         /// everything is saved in one commit.
         /// </summary>
@@ -128,7 +128,9 @@ namespace BLL.BasicData.AppServices
         {
             _unitOfWork.LogData = LogData;
 
-            var userId = model.OrgStructureUserEmployeeList.Select(p => p.SecurityUserCode).FirstOrDefault();
+            var userId = model.OrgStructureUserEmployeeList.Select(p => p.SecurityUserCode)
+                .Concat(model.OrgStructureUserPrivilegeList.Select(p => p.SecurityUserCode))
+                .DefaultIfEmpty(model.SecurityUserCode).First();
 
             this.RemoveRangeStructureUserPrivilege(userId);
             this.RemoveRangeUserEmployee(userId);
