@@ -2,6 +2,8 @@
 // rendering are handed to RazorLight; a template is compiled once under its name and run with a dynamic model.
 using System;
 using System.Reflection;
+using System.Text.Encodings.Web;
+using System.Text.Unicode;
 using RazorEngine.Configuration;
 using RazorEngine.Templating;
 using RazorLight;
@@ -38,6 +40,8 @@ namespace RazorEngine.Templating
 
     public static class RazorEngineServiceExtensions
     {
+        private static readonly HtmlEncoder Encoder = HtmlEncoder.Create(UnicodeRanges.All);
+
         private static RazorLightEngine Engine(IRazorEngineService service) => ((RazorLightEngineService)service).Engine;
 
         public static bool IsTemplateCached(this IRazorEngineService service, string name, Type modelType)
@@ -59,6 +63,8 @@ namespace RazorEngine.Templating
             var engine = Engine(service);
             var cached = engine.Handler.Cache.RetrieveTemplate(name);
             var template = cached.Success ? cached.Template.TemplatePageFactory() : engine.CompileTemplateAsync(name).GetAwaiter().GetResult();
+            // As RazorEngine does, letters outside Basic Latin (Arabic among them) stay as they are; markup is still encoded.
+            ((TemplatePageBase)template).HtmlEncoder = Encoder;
             return engine.RenderTemplateAsync(template, model).GetAwaiter().GetResult();
         }
     }

@@ -16,7 +16,8 @@ namespace Microsoft.EntityFrameworkCore
         public static DbContextOptionsBuilder UseSqlServer(this DbContextOptionsBuilder optionsBuilder, string connectionString,
             Action<SqliteDbContextOptionsBuilder> sqlServerOptionsAction = null)
         {
-            optionsBuilder.UseSqlite(SqlServerStandIn.ToSqliteConnectionString(connectionString), sqlServerOptionsAction);
+            // A null connection string is accepted, as by the real provider: the connection can come later.
+            optionsBuilder.UseSqlite(connectionString == null ? null : SqlServerStandIn.ToSqliteConnectionString(connectionString), sqlServerOptionsAction);
             var interceptors = optionsBuilder.Options.FindExtension<CoreOptionsExtension>()?.Interceptors;
             if (interceptors == null || !interceptors.Contains(SqlServerStandInInterceptor.Instance))
                 optionsBuilder.AddInterceptors(SqlServerStandInInterceptor.Instance);

@@ -75,6 +75,10 @@ namespace Enterprise.Tests
             using var command = connection.CreateCommand();
             command.CommandText = "SELECT TableName || '|' || Action || '|' || UserName || '|' || MenuName FROM AuditLog";
             Assert.Equal("AcademicAuthorOrder|Added|admin|Academic lookups", command.ExecuteScalar());
+            command.CommandText = "SELECT KeyValues, NewValues FROM AuditLog";
+            using var row = command.ExecuteReader();
+            row.Read();
+            Assert.Contains(row.GetString(0).Trim('{', '}'), row.GetString(1));
         }
 
         [Fact]
@@ -89,6 +93,7 @@ namespace Enterprise.Tests
         [Fact]
         public void The_workflow_migrations_are_listed_in_order_and_give_their_sql()
         {
+            ConnectionManager.BranchConnectionString = null;
             using var context = new WorkflowContextFactory().CreateDbContext(null);
 
             Assert.Equal(new[] { "20221030125402_updatefinerprint", "20241212075524_AddToFollowRequestEmployeeNavigation" }, context.Database.GetMigrations());

@@ -130,6 +130,7 @@ namespace Enterprise.Tests
         [Fact]
         public void The_migrations_are_listed_in_order_and_give_their_sql()
         {
+            ConnectionManager.BranchConnectionString = null;
             using var context = new ApplictionContextFactory().CreateDbContext(null);
 
             var migrations = context.Database.GetMigrations().ToList();

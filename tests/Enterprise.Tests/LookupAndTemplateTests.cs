@@ -65,6 +65,7 @@ namespace Enterprise.Tests
 
             Assert.Equal("Dear Ali, your leave is 3 days.", RazorTemplateEngine.RazorParse(body, new TemplateModel { Name = "Ali", Days = 3 }));
             Assert.Equal("Dear Mona, your leave is 5 days.", RazorTemplateEngine.RazorParse(body, new TemplateModel { Name = "Mona", Days = 5 }));
+            Assert.Equal("Dear عمر &lt;b&gt;", RazorTemplateEngine.RazorParse("Dear @Model.Name", new TemplateModel { Name = "عمر <b>" }));
             Assert.Equal(string.Empty, RazorTemplateEngine.RazorParse("Dear @{ int x = ; }", new TemplateModel()));
         }
     }

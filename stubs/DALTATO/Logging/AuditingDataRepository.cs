@@ -86,13 +86,16 @@ namespace Logging
             foreach (var row in auditData)
             {
                 var keys = row.Entry.Properties.Where(p => p.Metadata.IsPrimaryKey()).ToDictionary(p => p.Metadata.Name, p => p.CurrentValue);
+                // An added row's values are read after the save too, so they hold the stored key.
+                var newValues = row.Action == nameof(EntityState.Added)
+                    ? JsonSerializer.Serialize(row.Entry.Properties.ToDictionary(p => p.Metadata.Name, p => p.CurrentValue)) : row.NewValues;
                 var log = row.LogData ?? new LogDataModel();
                 context.Database.ExecuteSqlRaw(@"INSERT INTO dbo.AuditLog (TableName, KeyValues, Action, OldValues, NewValues, UserCode, UserName, UserNameAr,
                     MenuCode, MenuName, MenuNameAr, IPAddress, UserNameWin, Remarks, ActionDate)
                     VALUES (@table, @keys, @action, @old, @new, @user, @userName, @userNameAr, @menu, @menuName, @menuNameAr, @ip, @win, @remarks, @date)",
                     new SqlParameter("@table", row.TableName), new SqlParameter("@keys", JsonSerializer.Serialize(keys)),
                     new SqlParameter("@action", row.Action), new SqlParameter("@old", (object)row.OldValues ?? DBNull.Value),
-                    new SqlParameter("@new", (object)row.NewValues ?? DBNull.Value), new SqlParameter("@user", log.UserCode),
+                    new SqlParameter("@new", (object)newValues ?? DBNull.Value), new SqlParameter("@user", log.UserCode),
                     new SqlParameter("@userName", (object)log.UserDescription ?? DBNull.Value), new SqlParameter("@userNameAr", (object)log.UserDescriptionAr ?? DBNull.Value),
                     new SqlParameter("@menu", log.MenuCode), new SqlParameter("@menuName", (object)log.MenuDescription ?? DBNull.Value),
                     new SqlParameter("@menuNameAr", (object)log.MenuDescriptionAr ?? DBNull.Value), new SqlParameter("@ip", (object)log.IPAddress ?? DBNull.Value),
