@@ -67,8 +67,9 @@ namespace Logging
                     Action = e.State.ToString(),
                     OldValues = e.State == EntityState.Added ? null
                         : JsonSerializer.Serialize(e.Properties.Where(p => e.State == EntityState.Deleted || p.IsModified).ToDictionary(p => p.Metadata.Name, p => p.OriginalValue)),
-                    NewValues = e.State == EntityState.Deleted ? null
-                        : JsonSerializer.Serialize(e.Properties.Where(p => e.State == EntityState.Added || p.IsModified).ToDictionary(p => p.Metadata.Name, p => p.CurrentValue)),
+                    // An added row's values are read in Log, after the save, so that they hold the stored key.
+                    NewValues = e.State != EntityState.Modified ? null
+                        : JsonSerializer.Serialize(e.Properties.Where(p => p.IsModified).ToDictionary(p => p.Metadata.Name, p => p.CurrentValue)),
                     ActionDate = DateTime.Now,
                     LogData = logData,
                     Entry = e
@@ -86,7 +87,6 @@ namespace Logging
             foreach (var row in auditData)
             {
                 var keys = row.Entry.Properties.Where(p => p.Metadata.IsPrimaryKey()).ToDictionary(p => p.Metadata.Name, p => p.CurrentValue);
-                // An added row's values are read after the save too, so they hold the stored key.
                 var newValues = row.Action == nameof(EntityState.Added)
                     ? JsonSerializer.Serialize(row.Entry.Properties.ToDictionary(p => p.Metadata.Name, p => p.CurrentValue)) : row.NewValues;
                 var log = row.LogData ?? new LogDataModel();
