@@ -56,6 +56,7 @@ namespace API.Workflow
                 foreach (FileInfo file in ConfigurationUpdate)
                 {
                     var path = directory + file.Name;
+                    var applied = true;
 
                     try
                     {
@@ -76,9 +77,11 @@ namespace API.Workflow
                                 {
                                     _database.UpdateDatabase(line);
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
-
+                                    // A failed batch leaves the script unrecorded, so the next start tries it again.
+                                    applied = false;
+                                    Console.Error.WriteLine($"SQL script {file.Name}: {ex.Message}");
                                 }
                             }
                         }
@@ -87,12 +90,14 @@ namespace API.Workflow
                     var noSQL = Convert.ToInt16(file.Name.Split('-')[1].Split('.')[0]);
                     var date_SQL = DateTime.Now;
 
-                    _database.SaveConfigurationUpdate(noSQL, date_SQL);
+                    if (applied)
+                        _database.SaveConfigurationUpdate(noSQL, date_SQL);
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Console.Error.WriteLine($"SQL script update stopped: {ex.Message}");
             }
         }
     }

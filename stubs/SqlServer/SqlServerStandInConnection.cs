@@ -57,6 +57,9 @@ namespace SqlServer.StandIn
         public static string Rewrite(string sql)
         {
             if (string.IsNullOrEmpty(sql)) return sql;
+            // A procedure whose SQLite text is shipped here stands already: its T-SQL CREATE is a no-op.
+            sql = Regex.Replace(sql, @"\A\s*CREATE\s+PROC(EDURE)?\s+(\[?dbo\]?\.)?\[?(?<name>\w+)\]?.*\z",
+                m => Procedures.ContainsKey(m.Groups["name"].Value) ? "SELECT 1" : m.Value, Options);
             sql = Regex.Replace(sql, @"IF\s+NOT\s+EXISTS\s*\(\s*SELECT\s+\*\s+FROM\s+sys\.views\s+WHERE.*?\)\s*\)\s*EXEC\s+(dbo\.)?sp_executesql\s+(@statement\s*=\s*)?N'(?<body>(?:[^']|'')*)'",
                 m => Regex.Replace(m.Groups["body"].Value.Replace("''", "'"), @"^\s*CREATE\s+VIEW\s+", "CREATE VIEW IF NOT EXISTS ", Options), Options);
             sql = Regex.Replace(sql, @"IF\s+OBJECT_ID\s*\(\s*N?'[^']*'\s*,\s*N?'U'\s*\)\s+IS\s+NULL\s+CREATE\s+TABLE\s+", "CREATE TABLE IF NOT EXISTS ", Options);

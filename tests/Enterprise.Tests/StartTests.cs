@@ -27,10 +27,22 @@ namespace Enterprise.Tests
             return (long)command.ExecuteScalar();
         }
 
-        private static void Start(string dbName, string folder, bool fresh)
+        /// <summary>Starts the program once; returns what the start wrote to standard error.</summary>
+        private static string Start(string dbName, string folder, bool fresh)
         {
-            using var factory = new ProgramFactory(dbName, fresh, new Dictionary<string, string> { ["SqlScriptFolderPath"] = folder });
-            factory.CreateClient();
+            var error = new StringWriter();
+            var console = Console.Error;
+            Console.SetError(error);
+            try
+            {
+                using var factory = new ProgramFactory(dbName, fresh, new Dictionary<string, string> { ["SqlScriptFolderPath"] = folder });
+                factory.CreateClient();
+            }
+            finally
+            {
+                Console.SetError(console);
+            }
+            return error.ToString();
         }
 
         [Fact]
@@ -47,22 +59,30 @@ INSERT [dbo].[StartCheck] (Name) VALUES (N'first');");
         }
 
         [Fact]
-        public void A_script_that_fails_whole_is_applied_batch_by_batch_and_recorded()
+        public void A_script_with_a_failing_batch_is_reported_and_left_unrecorded_until_it_applies()
         {
             var folder = ScriptFolder("Batches-3.txt", "CREATE TABLE [dbo].[BatchCheck] (Id int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(50))\nGO\nTHIS IS NOT SQL\nGO\nINSERT [dbo].[BatchCheck] (Name) VALUES (N'after the bad batch')\nGO\n");
 
-            Start("StartBatches", folder, fresh: true);
-
+            Assert.Contains("Batches-3.txt", Start("StartBatches", folder, fresh: true));
             Assert.Equal(1, Scalar("StartBatches", "SELECT COUNT(*) FROM BatchCheck"));
+            Assert.Equal(0, Scalar("StartBatches", "SELECT COUNT(*) FROM ConfigurationUpdates WHERE UpdateNumber = 3"));
+
+            File.WriteAllText(folder + "Batches-3.txt", "UPDATE [dbo].[BatchCheck] SET Name = N'mended'");
+            Assert.Equal(string.Empty, Start("StartBatches", folder, fresh: false));
             Assert.Equal(1, Scalar("StartBatches", "SELECT COUNT(*) FROM ConfigurationUpdates WHERE UpdateNumber = 3"));
+
+            Assert.Contains("SQL script update stopped", Start("StartBatches", folder + "missing" + Path.DirectorySeparatorChar, fresh: false));
         }
 
         [Fact]
-        public async Task The_dashboard_answers()
+        public async Task The_dashboard_answers_requests_from_this_machine_only()
         {
             using var factory = new ProgramFactory("StartDashboard");
-            var response = await factory.CreateClient().GetAsync("/hangfire");
-            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            async Task<int> Status(IPAddress from) =>
+                (await factory.Server.SendAsync(c => { c.Request.Path = "/hangfire"; c.Connection.RemoteIpAddress = from; })).Response.StatusCode;
+
+            Assert.Equal((int)HttpStatusCode.OK, await Status(IPAddress.Loopback));
+            Assert.Equal((int)HttpStatusCode.Unauthorized, await Status(IPAddress.Parse("192.0.2.10")));
         }
     }
 }

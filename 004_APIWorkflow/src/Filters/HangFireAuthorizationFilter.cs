@@ -7,7 +7,9 @@ namespace API.Workflow.Filters
     {
         public bool Authorize([NotNull] DashboardContext context)
         {
-            return true;
+            // A signed-in user, or a request made on this machine itself.
+            return context.GetHttpContext().User.Identity?.IsAuthenticated == true
+                || new LocalRequestsOnlyAuthorizationFilter().Authorize(context);
         }
     }
 }
