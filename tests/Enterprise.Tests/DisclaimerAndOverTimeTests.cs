@@ -83,6 +83,14 @@ namespace Enterprise.Tests
             Save(Track(true, false, (User, 103, false), (User, 999, true), (Manager, null, false)));
 
             Assert.Equal(new[] { (103, 1, 0), (102, 2, 2) }, Signatures());
+
+            // A skippable step whose employee has no user to sign is skipped too.
+            Workflow.DisclaimerRequestSignatures.RemoveRange(Workflow.DisclaimerRequestSignatures);
+            Workflow.SaveChanges();
+            Get<BasicDataContext>().Database.ExecuteSqlRaw("DELETE FROM SecurityUser WHERE SecurityUserCode = 102");
+            Save(Track(true, false, (User, 103, false), (Manager, null, true), (User, 105, false)));
+
+            Assert.Equal(new[] { (103, 1, 0), (105, 2, 2) }, Signatures());
         }
 
         [Fact]

@@ -59,14 +59,15 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void A_template_renders_a_models_values_again_from_the_cache_and_a_broken_one_renders_nothing()
+        public void A_template_renders_a_models_values_again_from_the_cache_and_a_broken_one_throws()
         {
             const string body = "Dear @Model.Name, your leave is @Model.Days days.";
 
             Assert.Equal("Dear Ali, your leave is 3 days.", RazorTemplateEngine.RazorParse(body, new TemplateModel { Name = "Ali", Days = 3 }));
             Assert.Equal("Dear Mona, your leave is 5 days.", RazorTemplateEngine.RazorParse(body, new TemplateModel { Name = "Mona", Days = 5 }));
             Assert.Equal("Dear عمر &lt;b&gt;", RazorTemplateEngine.RazorParse("Dear @Model.Name", new TemplateModel { Name = "عمر <b>" }));
-            Assert.Equal(string.Empty, RazorTemplateEngine.RazorParse("Dear @{ int x = ; }", new TemplateModel()));
+            Assert.ThrowsAny<Exception>(() => RazorTemplateEngine.RazorParse("Dear @{ int x = ; }", new TemplateModel()));
+            Assert.ThrowsAny<Exception>(() => RazorTemplateEngine.RazorParse("Dear @Model.Missing", new TemplateModel()));
         }
     }
 }

@@ -23,8 +23,8 @@ namespace BLL.Workflow.Helper
 
         public static string RazorParse(string body, object model)
         {
-            // Any failure while compiling or running the template, including a null body, is
-            // swallowed, and the caller gets an empty string.
+            // A failure while compiling or running the template, including a null body, is
+            // thrown to the caller.
             try
             {
                 // Generar una clave única basada en el cuerpo del template
@@ -43,7 +43,7 @@ namespace BLL.Workflow.Helper
             }
             catch (Exception)
             {
-                return string.Empty;
+                throw;
             }
         }
 

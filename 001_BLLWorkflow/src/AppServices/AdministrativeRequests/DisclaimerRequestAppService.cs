@@ -68,9 +68,9 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                     ItemEmployeeTypeId = _unitOfWork.EmployeeRepo.GetEmployeeType(disclaimerRequestDto.EmployeeCode, item.UserTypeId, item.UserId);
 
                     var OtherUser = GetEmployeeByUserType(ItemEmployeeTypeId, item.UserTypeId, item.UserId);
-                    if (OtherUser == null || OtherUser.UserId == 0) { if (!item.Skippable) { throw new CustomException(string.Format(ValidationMessageRes.MsgEmployeeInTrackNotFound, GetUserTypeName(item.UserTypeId))); } }
-                    // An inactive user on a skippable step is treated like a missing one, so the
-                    // step falls through to the skip count.
+                    if (OtherUser == null || OtherUser.UserId == 0) { if (!item.Skippable) { throw new CustomException(string.Format(ValidationMessageRes.MsgEmployeeInTrackNotFound, GetUserTypeName(item.UserTypeId))); } else { OtherUser = null; } }
+                    // A skippable step with no user to sign, or with an inactive user, falls through
+                    // to the skip count.
                     if (OtherUser != null && (OtherUser.Active == null ? null : (int?)OtherUser.Active) == 0)
                     { if (!item.Skippable) { throw new CustomException(string.Format(ValidationMessageRes.MsgUserNotActive, GetUserName(OtherUser.UserId), GetUserTypeName(item.UserTypeId))); } else { OtherUser = null; } }
                     if (OtherUser != null)
