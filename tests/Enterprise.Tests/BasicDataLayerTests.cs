@@ -139,6 +139,8 @@ namespace Enterprise.Tests
             Assert.Equal(migrations.OrderBy(m => m, StringComparer.Ordinal), migrations);
             Assert.EndsWith("_UpdateAuditInOrgStructureUserPrivilege", migrations.Last());
             Assert.Contains("OrganizationCategory", context.GetService<IMigrator>().GenerateScript());
+            Assert.Contains("DROP TABLE \"OrgStructureUserEmployee\"", context.GetService<IMigrator>().GenerateScript("UpdateOrgStructureUserEmployee", "AddEmployee"));
+            Assert.DoesNotContain("Employees", context.GetService<IMigrator>().GenerateScript("AddEmployee", "AddOrganizationCategory"));
         }
     }
 }

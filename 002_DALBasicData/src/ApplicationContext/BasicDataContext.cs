@@ -1,8 +1,10 @@
 using DAL.BasicData.DbConfiguration;
 using DAL.BasicData.Entities;
+using DAL.BasicData.Migrations;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Design;
+using Microsoft.EntityFrameworkCore.Migrations;
 using System.Collections.Generic;
 using System.Data;
 using System.Dynamic;
@@ -46,6 +48,7 @@ namespace DAL.BasicData.ApplicationContext
         {
             base.OnConfiguring(optionsBuilder);
             optionsBuilder.UseSqlServer(ConnectionManager.BranchConnectionString);
+            optionsBuilder.ReplaceService<IMigrationsIdGenerator, BasicDataMigrationsIdGenerator>();
         }
 
         #region Model configuration
@@ -183,13 +186,13 @@ namespace DAL.BasicData.ApplicationContext
         public object GetSqlQueryScalar(string query)
         {
             // concrete command
-            var command = this.Database.GetDbConnection().CreateCommand();
+            using var command = this.Database.GetDbConnection().CreateCommand();
             command.CommandText = query;
-            // opening the connection
+            // opening the connection, and closing it again after the query
             this.Database.OpenConnection();
 
-
-            return command.ExecuteScalar();
+            try { return command.ExecuteScalar(); }
+            finally { this.Database.CloseConnection(); }
         }
 
     }

@@ -25,14 +25,11 @@ namespace DAL.BasicData.Migrations
         }
         
         /// <summary>
-        /// Down removes the Employees table along with all of its rows. Undoing this step therefore
-        /// loses all employee data, and nothing in this class puts it back.
+        /// Down makes no schema change either: the Employees table was there before this step, so
+        /// undoing it leaves the table and its rows in place.
         /// </summary>
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            migrationBuilder.DropTable(
-                name: "Employees",
-                schema: "dbo");
         }
 
         /// <summary>

@@ -66,16 +66,16 @@ namespace DAL.BasicData.Migrations
             // The root row is inserted with OrganizationStructureCode 1 and ParentId 0, so code
             // that walks parents has to treat 0 as "no parent"; the snapshot declares ParentId
             // nullable, yet this row does not use NULL for that.
+            migrationBuilderSql.AppendLine(@"IF NOT EXISTS (SELECT 1 FROM [dbo].[OrganizationStructure] WHERE [OrganizationStructureCode] = 1 AND [ParentId] = 0)");
             migrationBuilderSql.AppendLine(@" INSERT [dbo].[OrganizationStructure] ( [OrganizationStructureCode], [Name], [Arabic_Name], [ParentId], [Audit_CreatedBy], [Audit_CreationDate], [Audit_ModifiedBy],[Audit_ModificationDate], [OrganizationCategoryCode], [Nickname], [Arabic_Nickname]) ");
-            // No existence check is made, so running Up against a database that already holds this
-            // row adds a second row with the same code, because only OrganizationStructureId is
-            // the key. Audit_CreationDate takes the server clock via GETDATE(), not the client
+            // The row is added only where no root with this code stands, since only
+            // OrganizationStructureId is the key. Audit_CreationDate takes the server clock via GETDATE(), not the client
             // clock, and OrganizationCategoryCode stays NULL, which the optional category
             // relationship allows.
             migrationBuilderSql.AppendLine(@"VALUES ( 1, N'daltato', N'مؤسسة النموذج', 0, 1, GETDATE(),  NULL, NULL,NULL, N'daltato', N'مؤسسة النموذج') ");
 
             // The raw SQL runs after the column changes in this same Up. Down never deletes this
-            // row, so rolling back and then re-applying seeds it once more.
+            // row, and re-applying Up after a rollback finds it and adds no second one.
             migrationBuilder.Sql(migrationBuilderSql.ToString());
         }
 
