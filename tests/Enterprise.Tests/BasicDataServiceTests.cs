@@ -116,6 +116,27 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public async Task A_positions_editing_list_holds_its_conditions_then_each_other_condition_of_the_categories_once()
+        {
+            var age = await SaveCondition("Age");
+            var height = new ConditionDto { Name = "Height", Arabic_Name = "الطول", ConditioncategoryCode = age.ConditioncategoryCode };
+            await Get<IConditionAppService>().Save(height);
+            var category = new List<int> { age.ConditioncategoryCode };
+            var service = Get<IPositionConditionAppService>();
+            foreach (var code in new[] { "P1", "P2", "P3" })
+                await SavePosition(code);
+            (int, bool)[] List(string position) => service.GetPositionConditionToPosition(position, category).Result.Select(c => (c.ConditionCode, c.IsSelected)).ToArray();
+
+            Assert.Equal(new[] { (age.ConditionCode, false), (height.ConditionCode, false) }, List("P1"));
+
+            foreach (var position in new[] { "P2", "P3" })
+                await service.Save(new List<PositionConditionDto> { new PositionConditionDto { PositionCode = position, ConditionCode = age.ConditionCode, IsSelected = true } }, category);
+            await service.Save(new List<PositionConditionDto> { new PositionConditionDto { PositionCode = "P1", ConditionCode = height.ConditionCode, IsSelected = true } }, category);
+
+            Assert.Equal(new[] { (height.ConditionCode, true), (age.ConditionCode, false) }, List("P1"));
+        }
+
+        [Fact]
         public async Task A_position_condition_save_with_nothing_selected_answers_3()
         {
             var condition = await SaveCondition("Age");
@@ -161,10 +182,12 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public async Task An_overlapping_group_range_is_refused()
+        public async Task An_overlapping_group_range_is_refused_but_an_edit_by_id_may_keep_its_own()
         {
             var groups = Get<IOrganizationGroupAppService>();
-            await groups.Save(new OrganizationGroupDto { Name = "North", Arabic_Name = "الشمال", RangeFrom = 10, RangeTo = 20 });
+            var north = new OrganizationGroupDto { Name = "North", Arabic_Name = "الشمال", RangeFrom = 10, RangeTo = 20 };
+            await groups.Save(north);
+            Assert.Equal(1, await groups.Save(new OrganizationGroupDto { Name = "North 2", Arabic_Name = "الشمال", RangeFrom = 10, RangeTo = 20 }, north.OrganizationGroupCode.Value));
 
             var error = await Assert.ThrowsAsync<Exception>(() => groups.Save(new OrganizationGroupDto { Name = "Inside", Arabic_Name = "داخل", RangeFrom = 12, RangeTo = 15 }));
 
@@ -172,10 +195,12 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public async Task A_repeated_category_priority_is_refused()
+        public async Task A_repeated_category_priority_is_refused_but_an_edit_by_id_may_keep_its_own()
         {
             var categories = Get<IOrganizationCategoryAppService>();
-            await categories.Save(new OrganizationCategoryDto { Name = "A", Arabic_Name = "A", priority = 1, Color = "red", FontColor = "black" });
+            var first = new OrganizationCategoryDto { Name = "A", Arabic_Name = "A", priority = 1, Color = "red", FontColor = "black" };
+            await categories.Save(first);
+            Assert.Equal(1, await categories.Save(new OrganizationCategoryDto { Name = "A2", Arabic_Name = "A", priority = 1, Color = "red", FontColor = "black", CreationDate = DateTime.Now }, first.OrganizationCategoryCode.Value));
 
             var error = await Assert.ThrowsAsync<Exception>(() => categories.Save(new OrganizationCategoryDto { Name = "B", Arabic_Name = "B", priority = 1, Color = "red", FontColor = "black" }));
 

@@ -80,7 +80,7 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public async Task A_group_outside_the_parents_groups_is_refused()
+        public async Task A_group_outside_the_parents_groups_is_refused_and_a_unit_without_a_parent_or_a_group_list_is_not_checked()
         {
             var north = await Group("North", 1);
             var south = await Group("South", 20);
@@ -90,6 +90,8 @@ namespace Enterprise.Tests
             var error = await Assert.ThrowsAsync<Exception>(() => Unit(3, parent, null, south));
 
             Assert.Equal(OrganizationStructureNRes.MsgGroupsValidationNotInParant, error.Message);
+            Assert.Equal(1, await Structures.Save(new OrganizationStructureDto { OrganizationStructureCode = 4, Name = "No list", Arabic_Name = "و", Nickname = "N", Arabic_Nickname = "و", ParentId = parent }));
+            Assert.Equal(1, await Structures.Save(new OrganizationStructureDto { OrganizationStructureCode = 5, Name = "No parent", Arabic_Name = "و", Nickname = "P", Arabic_Nickname = "و", ParentId = null }));
         }
 
         [Fact]
@@ -115,7 +117,7 @@ namespace Enterprise.Tests
 
             Assert.Equal(categories[1], await Structures.GetCategoryToNextStructure(top));
             Assert.Equal(categories[0], await Structures.GetCategoryToNextStructure(0));
-            Assert.Equal("ValidateOrganizationStructureAdd", (await Assert.ThrowsAsync<Exception>(() => Structures.GetCategoryToNextStructure(deep))).Message);
+            Assert.Equal(OrganizationStructureNRes.ValidateOrganizationStructureAdd, (await Assert.ThrowsAsync<Exception>(() => Structures.GetCategoryToNextStructure(deep))).Message);
         }
 
         [Fact]

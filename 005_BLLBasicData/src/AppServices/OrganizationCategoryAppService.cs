@@ -100,7 +100,8 @@ namespace BLL.BasicData.AppServices
         {
             this._unitOfWork.LogData = this.LogData;
             // The priority check runs before mapping and adding, so a duplicate throws and nothing
-            // is added or committed.
+            // is added or committed. An edit is checked as the category with the given id.
+            if (id != 0) model.OrganizationCategoryCode = id;
             await this.CheckDuplicateRange(model);
             OrganizationCategory entity = this._mapper.Map<OrganizationCategoryDto, OrganizationCategory>(model);
             if (id == 0)
@@ -109,8 +110,7 @@ namespace BLL.BasicData.AppServices
             }
             else
             {
-                // The id argument overrides the model's code; the duplicate check above used the
-                // model's code, not this id.
+                // The id argument overrides the model's code, as it did for the duplicate check.
                 entity.OrganizationCategoryCode = id;
                 _unitOfWork.OrganizationCategoryRepo.Edit(entity);
             }

@@ -99,7 +99,8 @@ namespace BLL.BasicData.AppServices
         {
             this._unitOfWork.LogData = this.LogData;
             // The overlap check throws before the entity is mapped or added, so an overlapping
-            // group is never committed.
+            // group is never committed. An edit is checked as the group with the given id.
+            if (id != 0) model.OrganizationGroupCode = id;
             await this.CheckDuplicateRange(model);
             OrganizationGroup entity = this._mapper.Map<OrganizationGroupDto, OrganizationGroup>(model);
             if (id == 0)
@@ -108,8 +109,7 @@ namespace BLL.BasicData.AppServices
             }
             else
             {
-                // The id argument overrides the model's code; the overlap check excluded the
-                // record by the model's code.
+                // The id argument overrides the model's code, as it did for the overlap check.
                 entity.OrganizationGroupCode = id;
                 _unitOfWork.OrganizationGroupRepo.Edit(entity);
             }

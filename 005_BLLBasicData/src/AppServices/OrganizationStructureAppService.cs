@@ -62,13 +62,14 @@ namespace BLL.BasicData.AppServices
             //savingIn Organization Structure
             await this.CheckIfCodeIsExist(model);
 
-            // Group checks run only for a unit two or more levels below the root. A unit whose
-            // parent is a top-level unit may hold any groups.
-            if (model.ParentId != 0)
+            // Group checks run only for a unit two or more levels below the root, and only when a
+            // group list is given (without one the links stay as they are). A unit with no parent
+            // (0 or null), or whose parent is a top-level unit, may hold any groups.
+            if ((model.ParentId ?? 0) != 0)
             {
                 var parentOrgStructure = await this._unitOfWork.OrganizationStructureRepo.GetById(model.ParentId.GetValueOrDefault());
                 var parentOrgMapping = _mapper.Map<OrganizationStructureDto>(parentOrgStructure);
-                if (parentOrgMapping.ParentId != 0)
+                if (parentOrgMapping.ParentId != 0 && model.OrganizationStructureAndGroups != null)
                     await this.CheckGroupsValidationAreInParant(model);
             }
 
@@ -257,7 +258,7 @@ namespace BLL.BasicData.AppServices
 
             if (parentId != 0)
             {
-                throw new Exception("ValidateOrganizationStructureAdd");
+                throw new Exception(OrganizationStructureNRes.ValidateOrganizationStructureAdd);
             }
         }
         public async Task<IList<OrganizationStructureDto>> GetOrganizationStructureWithGroups(int groupId)

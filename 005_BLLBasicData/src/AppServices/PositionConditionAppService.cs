@@ -52,9 +52,8 @@ namespace BLL.BasicData.AppServices
 
             if (lst.Count <= 0)
             {
-                // No position conditions at all raises an error, and both
-                // GetPositionConditionToPosition and Save call GetAll, so they fail on an empty
-                // table too.
+                // No position conditions at all raises an error; GetPositionConditionToPosition
+                // and Save read through the repository, so they work on an empty table.
                 throw new Exception(BasicDataCommonRes.PositionConditionNotExist);
             }
 
@@ -85,7 +84,8 @@ namespace BLL.BasicData.AppServices
         {
             //Selected
             var positionConditionality = await _unitOfWork.PositionConditionRepo.GetConditionCodeList(positionCode);
-            var lstAll = await GetAll();
+            var lstAll = _mapper.Map<IList<PositionConditionDto>>(await _unitOfWork.PositionConditionRepo.GetAll());
+            var conditions = _mapper.Map<IList<ConditionDto>>(await _unitOfWork.ConditionRepo.GetAll());
 
             var selectedList = lstAll.Where(p => p.PositionCode == positionCode
                                       && (conditionCategoryIdz.Contains(p.Condition.ConditioncategoryCode)))
@@ -100,9 +100,9 @@ namespace BLL.BasicData.AppServices
                                          }
                                      );
 
-            //UnSelected
-            var allUnSelectedList = lstAll.Where(w => !positionConditionality.Contains(w.ConditionCode)
-                                                      && conditionCategoryIdz.Contains(w.Condition.ConditioncategoryCode))
+            //UnSelected: each condition of the categories that the position lacks, once
+            var allUnSelectedList = conditions.Where(w => !positionConditionality.Contains(w.ConditionCode)
+                                                      && conditionCategoryIdz.Contains(w.ConditioncategoryCode))
                                           .Select(p => new PositionConditionDto()
                                                 {
                                                     PositionConditionCode = 0,
@@ -110,7 +110,7 @@ namespace BLL.BasicData.AppServices
                                                     PositionCode = positionCode,
                                                     IsMandatory = false,
                                                     IsSelected = false,
-                                                    Condition = p.Condition
+                                                    Condition = p
                                                 }
                                           );
 
