@@ -69,9 +69,9 @@ namespace DAL.BasicData.Migrations
             migrationBuilderSql.AppendLine(@"IF NOT EXISTS (SELECT 1 FROM [dbo].[OrganizationStructure] WHERE [OrganizationStructureCode] = 1 AND [ParentId] = 0)");
             migrationBuilderSql.AppendLine(@" INSERT [dbo].[OrganizationStructure] ( [OrganizationStructureCode], [Name], [Arabic_Name], [ParentId], [Audit_CreatedBy], [Audit_CreationDate], [Audit_ModifiedBy],[Audit_ModificationDate], [OrganizationCategoryCode], [Nickname], [Arabic_Nickname]) ");
             // The row is added only where no root with this code stands, since only
-            // OrganizationStructureId is the key. Audit_CreationDate takes the server clock via GETDATE(), not the client
-            // clock, and OrganizationCategoryCode stays NULL, which the optional category
-            // relationship allows.
+            // OrganizationStructureId is the key. Audit_CreationDate takes the server clock via
+            // GETDATE(), not the client clock, and OrganizationCategoryCode stays NULL, which the
+            // optional category relationship allows.
             migrationBuilderSql.AppendLine(@"VALUES ( 1, N'daltato', N'مؤسسة النموذج', 0, 1, GETDATE(),  NULL, NULL,NULL, N'daltato', N'مؤسسة النموذج') ");
 
             // The raw SQL runs after the column changes in this same Up. Down never deletes this
