@@ -23,7 +23,7 @@ namespace DAL.BasicData
         IOrganizationStructureRepo<OrganizationStructure, int> OrganizationStructureRepo { get; }
         IOrganizationStructureAndGroupsRepo<OrganizationStructureAndGroups, int> OrganizationStructureAndGroupsRepo { get; }
         IEmployeeRepo<Employee, int> EmployeeRepo { get; }
-        IOrgStructureUserPrivilegeepo<OrgStructureUserPrivilege, int> OrgStructureUserPrivilegeRepo { get; }
+        IOrgStructureUserPrivilegeRepo<OrgStructureUserPrivilege, int> OrgStructureUserPrivilegeRepo { get; }
         IOrgStructureUserEmployeeRepo<OrgStructureUserEmployee, int> OrgStructureUserEmployeeRepo { get; }
         IDivisionRepo<Division, int> DivisionRepo { get; }
         ILocationRepo<Location, int> LocationRepo { get; }

@@ -91,14 +91,14 @@ namespace DAL.BasicData
             get { return new EmployeeRepo(_context); }
         }
 
-        public IOrgStructureUserPrivilegeepo<OrgStructureUserPrivilege, int> OrgStructureUserPrivilegeRepo
+        public IOrgStructureUserPrivilegeRepo<OrgStructureUserPrivilege, int> OrgStructureUserPrivilegeRepo
         {
             get { return new OrgStructureUserPrivilegeRepo(_context); }
         }
 
         public IOrgStructureUserEmployeeRepo<OrgStructureUserEmployee, int> OrgStructureUserEmployeeRepo
         {
-            get { return new OrgStructureUsereEmployeeRepo(_context); }
+            get { return new OrgStructureUserEmployeeRepo(_context); }
         }
 
         public IDivisionRepo<Division, int> DivisionRepo

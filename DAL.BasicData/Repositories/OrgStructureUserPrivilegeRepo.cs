@@ -14,7 +14,7 @@ namespace DAL.BasicData.Repositories
     /// <summary>
     /// Links users to the units they may access, keyed by SecurityUserCode.
     /// </summary>
-    public class OrgStructureUserPrivilegeRepo : IOrgStructureUserPrivilegeepo<OrgStructureUserPrivilege, int>
+    public class OrgStructureUserPrivilegeRepo : IOrgStructureUserPrivilegeRepo<OrgStructureUserPrivilege, int>
     {
         private BasicDataContext _context;
         public OrgStructureUserPrivilegeRepo(BasicDataContext context)
@@ -80,16 +80,14 @@ namespace DAL.BasicData.Repositories
         public async Task<List<int>> GetAllOrgStructureCodeByUserId(int userId)
         {
             // Loads every privilege row before filtering by user in memory.
-            var result = (await _context.OrgStructureUserPrivileges.ToListAsync()).Where(p => p.SecurityUserCode == userId).Select(p => p.OrganizationStructureCode).ToList();
-            return result;
+            return (await _context.OrgStructureUserPrivileges.ToListAsync()).Where(p => p.SecurityUserCode == userId).Select(p => p.OrganizationStructureCode).ToList();
         }
 
         
         public async Task<IList<OrgStructureUserPrivilege>> GetAllByUserId(int userId)
         {
             // Same in-memory filtering as above; returns an empty list when the user has none.
-            var result = (await _context.OrgStructureUserPrivileges.ToListAsync()).Where(p => p.SecurityUserCode == userId).ToList();
-            return result;
+            return (await _context.OrgStructureUserPrivileges.ToListAsync()).Where(p => p.SecurityUserCode == userId).ToList();
         }
 
 
@@ -99,8 +97,7 @@ namespace DAL.BasicData.Repositories
         {
             // Uses a raw query with no parameters and returns the codes of active statuses only,
             // as untyped rows.
-            var result = _context.GetDynamicResult("SELECT HRStatusCode from HRStatus where HRActive=1").ToList();
-            return result;
+            return _context.GetDynamicResult("SELECT HRStatusCode from HRStatus where HRActive=1").ToList();
         }
 
 

@@ -73,19 +73,17 @@ namespace DAL.BasicData.Repositories
         {
             // The filter applies only when quick search is on and the text is non-empty; otherwise
             // every category is paged.
-            var organizationCategorys = _context
+            return _context
                 .OrganizationCategorys
                 .WhereIf(search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
                 p => p.Arabic_Name.Contains(search.SrchQuickSearch) || p.Name.Contains(search.SrchQuickSearch))
                 .ToPagingResult(search.PagingRequest);
-            return organizationCategorys;
         }
 
         public async Task< int> GetOrgCategoryIdWithMinpriority()
         {
              // MinAsync throws on an empty table, so at least one category must exist.
-             var prioritys  =  await _context.OrganizationCategorys.MinAsync(p => p.priority);
-             var priority=  prioritys;
+            var priority = await _context.OrganizationCategorys.MinAsync(p => p.priority);
             // When several categories share the lowest priority, which code comes back is not
             // fixed because no order is given.
             return await _context.OrganizationCategorys

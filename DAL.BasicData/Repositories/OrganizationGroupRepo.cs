@@ -70,12 +70,11 @@ namespace DAL.BasicData.Repositories
         public PagingResult<OrganizationGroup> SearchOrganizationGroup(BasicQuickSearchDto search)
         {
             // With quick search off or empty text, all groups are paged unfiltered.
-            var organizationGroups = _context
+            return _context
                 .OrganizationGroups
                 .WhereIf(search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
                 p => p.Arabic_Name.Contains(search.SrchQuickSearch) || p.Name.Contains(search.SrchQuickSearch))
                 .ToPagingResult(search.PagingRequest);
-            return organizationGroups;
         }
 
         public async Task<int> GetFirstOrgGroupId()

@@ -80,8 +80,8 @@ namespace DAL.BasicData.Repositories
         }
         public void Remove(int id)
         {
-            var organizationStructurClass = _context.OrganizationStructureAndGroups.Find(id);
-            _context.OrganizationStructureAndGroups.Remove(organizationStructurClass);
+            var organizationStructureAndGroup = _context.OrganizationStructureAndGroups.Find(id);
+            _context.OrganizationStructureAndGroups.Remove(organizationStructureAndGroup);
         }
         /// <summary>
         /// Overload that returns only the links of one organisational unit.

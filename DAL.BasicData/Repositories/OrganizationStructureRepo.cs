@@ -79,8 +79,7 @@ namespace DAL.BasicData.Repositories
         }
         public async Task<IEnumerable<OrganizationStructure>> GetAll()
         {
-            var result = await _context.OrganizationStructures.ToListAsync();
-            return result;
+            return await _context.OrganizationStructures.ToListAsync();
         }
 
         public async Task<OrganizationStructure> GetById(int id)
@@ -104,31 +103,27 @@ namespace DAL.BasicData.Repositories
         public async Task<OrganizationStructure> GetOrgStructureBase()
         {
             // The root is the unit whose ParentId is 0; FirstAsync throws when no root exists.
-            var entity = await _context.OrganizationStructures.FirstAsync(p => p.ParentId == 0);
-            return entity;
+            return await _context.OrganizationStructures.FirstAsync(p => p.ParentId == 0);
         }
 
         public async Task<int> GetOrgStructureBaseId()
         {
             // Returns 0 instead of throwing when no root exists.
-            var entity = await _context.OrganizationStructures.Where(p => p.ParentId == 0).Select(p => p.OrganizationStructureId).FirstOrDefaultAsync();
-            return entity;
+            return await _context.OrganizationStructures.Where(p => p.ParentId == 0).Select(p => p.OrganizationStructureId).FirstOrDefaultAsync();
         }
 
         public async Task<List<int>> GetOrganizationStructureIdz(List<int> organizationStructureCodeList)
         {
             // Maps structure codes to ids; codes with no match are dropped silently, so the result
             // can be shorter than the input.
-            var entity = await _context.OrganizationStructures.Where(p => organizationStructureCodeList.Contains(p.OrganizationStructureCode)).Select(p => p.OrganizationStructureId).ToListAsync();
-            return entity;
+            return await _context.OrganizationStructures.Where(p => organizationStructureCodeList.Contains(p.OrganizationStructureCode)).Select(p => p.OrganizationStructureId).ToListAsync();
         }
 
         public async Task<IEnumerable<OrganizationStructure>> GetOrganizationStructureToGroup(List<int> organizationStructureCodeList)
         {
             // Matches on id, not code, and always adds the root row, so an empty list still
             // returns the root.
-            var entity = await _context.OrganizationStructures.Where(p => organizationStructureCodeList.Contains(p.OrganizationStructureId) | p.ParentId == 0).ToListAsync();
-            return entity;
+            return await _context.OrganizationStructures.Where(p => organizationStructureCodeList.Contains(p.OrganizationStructureId) | p.ParentId == 0).ToListAsync();
         }
 
         public void AddRange(List<OrganizationStructure> entity)
@@ -139,11 +134,10 @@ namespace DAL.BasicData.Repositories
 
         public IList<object> GetOrganizationChartLevelsStoreProcedure(int id, int? groupId)
         {
-            var parameter001 = new SqlParameter("@id", id);
-            var parameter002 = new SqlParameter("@groupId", (object)groupId ?? DBNull.Value);
+            var idParameter = new SqlParameter("@id", id);
+            var groupIdParameter = new SqlParameter("@groupId", (object)groupId ?? DBNull.Value);
             // Rows come back untyped from the stored procedure; a null groupId is sent as NULL.
-            var result = _context.GetDynamicResult("exec dbo.GetOrganizationChartLevels @id, @groupId", parameter001, parameter002).ToList();
-            return result;
+            return _context.GetDynamicResult("exec dbo.GetOrganizationChartLevels @id, @groupId", idParameter, groupIdParameter).ToList();
         }
 
     }

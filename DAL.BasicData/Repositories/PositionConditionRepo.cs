@@ -52,11 +52,9 @@ namespace DAL.BasicData.Repositories
 
         public async Task<IEnumerable<PositionCondition>> GetAll()
         {
-            var conditionsList = await _context.PositionConditions
+            return await _context.PositionConditions
                                                .Include(p => p.Condition)
                                                .ToListAsync();
-
-            return conditionsList;
         }
 
         public async Task<PositionCondition> GetById(int id)

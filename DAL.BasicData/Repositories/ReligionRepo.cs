@@ -46,8 +46,7 @@ namespace DAL.BasicData.Repositories
 
         public async Task<IEnumerable<Religion>> GetAll()
         {
-            var religionList = await _context.Religion.ToListAsync();
-            return religionList;
+            return await _context.Religion.ToListAsync();
         }
 
         /// <summary>

@@ -28,9 +28,8 @@ namespace DAL.BasicData.Repositories
         {
             // Filters on an exact match of DepartmentCode. A code that matches nothing gives an
             // empty list.
-            var sectionList = await _context.Sections.Where(p => p.DepartmentCode == departmentCode)
+            return await _context.Sections.Where(p => p.DepartmentCode == departmentCode)
                 .ToListAsync();
-            return sectionList;
         }
     }
 }

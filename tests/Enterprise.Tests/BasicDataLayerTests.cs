@@ -131,7 +131,7 @@ namespace Enterprise.Tests
         public void The_migrations_are_listed_in_order_and_give_their_sql()
         {
             ConnectionManager.BranchConnectionString = null;
-            using var context = new ApplictionContextFactory().CreateDbContext(null);
+            using var context = new ApplicationContextFactory().CreateDbContext(null);
 
             var migrations = context.Database.GetMigrations().ToList();
 

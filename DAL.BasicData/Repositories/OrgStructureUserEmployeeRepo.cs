@@ -14,10 +14,10 @@ namespace DAL.BasicData.Repositories
     /// <summary>
     /// Links users, by SecurityUserCode, to the units they belong to.
     /// </summary>
-    public class OrgStructureUsereEmployeeRepo : IOrgStructureUserEmployeeRepo<OrgStructureUserEmployee, int>
+    public class OrgStructureUserEmployeeRepo : IOrgStructureUserEmployeeRepo<OrgStructureUserEmployee, int>
     {
         private BasicDataContext _context;
-        public OrgStructureUsereEmployeeRepo(BasicDataContext context)
+        public OrgStructureUserEmployeeRepo(BasicDataContext context)
         {
             this._context = context;
         }
@@ -62,8 +62,7 @@ namespace DAL.BasicData.Repositories
 
         public async Task<IEnumerable<OrgStructureUserEmployee>> GetAll()
         {
-            var result = await _context.OrgStructureUserEmployees.ToListAsync();
-            return result;
+            return await _context.OrgStructureUserEmployees.ToListAsync();
         }
 
         public async Task<OrgStructureUserEmployee> GetById(int id)
@@ -87,15 +86,13 @@ namespace DAL.BasicData.Repositories
         {
             // The whole table is loaded and then filtered in memory, so the cost grows with all
             // links, not just this user's.
-            var result = (await _context.OrgStructureUserEmployees.ToListAsync()).Where(p => p.SecurityUserCode == userId).Select(p => p.OrganizationStructureCode).ToList();
-            return result;
+            return (await _context.OrgStructureUserEmployees.ToListAsync()).Where(p => p.SecurityUserCode == userId).Select(p => p.OrganizationStructureCode).ToList();
         }
 
         public async Task<IList<OrgStructureUserEmployee>> GetAllByUserId(int userId)
         {
             // Filters in memory after loading every row, as above.
-            var result = (await _context.OrgStructureUserEmployees.ToListAsync()).Where(p => p.SecurityUserCode == userId).ToList();
-            return result;
+            return (await _context.OrgStructureUserEmployees.ToListAsync()).Where(p => p.SecurityUserCode == userId).ToList();
         }
 
     }

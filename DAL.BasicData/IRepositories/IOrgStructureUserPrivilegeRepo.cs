@@ -7,7 +7,7 @@ namespace DAL.BasicData.IRepositories
     /// <summary>
     /// Privilege rows are managed as a set per user through AddList and RemoveRange.
     /// </summary>
-    public interface IOrgStructureUserPrivilegeepo<OrgStructureUserPrivilege, in TKey> : IDisposable, IDomainRepository<OrgStructureUserPrivilege, TKey>
+    public interface IOrgStructureUserPrivilegeRepo<OrgStructureUserPrivilege, in TKey> : IDisposable, IDomainRepository<OrgStructureUserPrivilege, TKey>
     {
         Task<List<int>> GetAllOrgStructureCodeByUserId(int userId);
         void AddList(List<OrgStructureUserPrivilege> orgStructureUserPrivilegeList);

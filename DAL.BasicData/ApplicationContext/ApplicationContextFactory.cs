@@ -4,7 +4,7 @@ using Microsoft.EntityFrameworkCore.Design;
 namespace DAL.BasicData.ApplicationContext
 {
     // this class is used by EFCore migration command to get the context configuration
-    public class ApplictionContextFactory : IDesignTimeDbContextFactory<BasicDataContext>
+    public class ApplicationContextFactory : IDesignTimeDbContextFactory<BasicDataContext>
     {
 
         /// <summary>
