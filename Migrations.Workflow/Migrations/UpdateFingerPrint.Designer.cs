@@ -8,7 +8,7 @@ namespace Migrations.Workflow.Migrations
 {
     [DbContext(typeof(WorkflowContext))]
     [Migration("20221030125402_updatefinerprint")]
-    public partial class updatefinerprint : Migration
+    public partial class UpdateFingerPrint : Migration
     {
     }
 }

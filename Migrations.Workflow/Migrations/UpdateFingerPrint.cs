@@ -2,7 +2,7 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Migrations.Workflow.Migrations
 {
-    public partial class updatefinerprint
+    public partial class UpdateFingerPrint
     {
         /// <summary>
         /// Gives each finger area the Wi-Fi network name that its fingerprint log-ins may come from.
