@@ -1,4 +1,4 @@
--- SQLite text of the procedure dbo.GetOrganizationChartLevels (004_APIWorkflow/src/SqlScripts/BasicData-1.txt):
+-- SQLite text of the procedure dbo.GetOrganizationChartLevels (API.Workflow/SqlScripts/BasicData-1.txt):
 -- the organization units below @id, at every depth; with @groupId, only the units linked to that group.
 WITH RECURSIVE Tree AS (
     SELECT s.OrganizationStructureId FROM OrganizationStructure s WHERE s.ParentId = @id

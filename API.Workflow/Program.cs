@@ -34,33 +34,33 @@ namespace API.Workflow
             try
             {
                 var directory = ApplicationContext.AppConfiguration.SqlScriptFolderPath;
-                DirectoryInfo d = new DirectoryInfo(directory);
+                DirectoryInfo folder = new DirectoryInfo(directory);
 
                 //Get Text files  
-                FileInfo[] Files = d.GetFiles("*.txt");
+                FileInfo[] files = folder.GetFiles("*.txt");
 
-                if (Files.Length == 0)
+                if (files.Length == 0)
                 {
                     return;
                 }
 
-                List<FileInfo> ConfigurationUpdate = Files.OrderBy(p => Int32.Parse(p.Name.Split('-')[1].Split('.')[0])).ToList();
+                List<FileInfo> configurationUpdates = files.OrderBy(p => Int32.Parse(p.Name.Split('-')[1].Split('.')[0])).ToList();
 
-                IDatabaseConfigurationRepo _database = new DatabaseConfigurationRepo();
-                _database.CreateConfigurationUpdatesTable();
+                IDatabaseConfigurationRepo database = new DatabaseConfigurationRepo();
+                database.CreateConfigurationUpdatesTable();
 
-                var updatedNoLst = _database.GetConfigurationUpdateNumbers();
+                var appliedNumbers = database.GetConfigurationUpdateNumbers();
 
-                ConfigurationUpdate = ConfigurationUpdate.Where(x => !updatedNoLst.Contains(Convert.ToInt16(x.Name.Split('-')[1].Split('.')[0]))).ToList();
+                configurationUpdates = configurationUpdates.Where(x => !appliedNumbers.Contains(Convert.ToInt16(x.Name.Split('-')[1].Split('.')[0]))).ToList();
 
-                foreach (FileInfo file in ConfigurationUpdate)
+                foreach (FileInfo file in configurationUpdates)
                 {
                     var path = directory + file.Name;
                     var applied = true;
 
                     try
                     {
-                        _database.ExecuteFile(File.ReadAllText(path));
+                        database.ExecuteFile(File.ReadAllText(path));
                     }
                     catch (Exception)
                     {
@@ -69,13 +69,13 @@ namespace API.Workflow
                             string input = File.ReadAllText(path);
 
                             //Regular Expression
-                            string[] lines = Regex.Split(input, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+                            string[] batches = Regex.Split(input, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase);
 
-                            foreach (string line in lines)
+                            foreach (string batch in batches)
                             {
                                 try
                                 {
-                                    _database.UpdateDatabase(line);
+                                    database.UpdateDatabase(batch);
                                 }
                                 catch (Exception ex)
                                 {
@@ -87,11 +87,10 @@ namespace API.Workflow
                         }
                     }
 
-                    var noSQL = Convert.ToInt16(file.Name.Split('-')[1].Split('.')[0]);
-                    var date_SQL = DateTime.Now;
+                    var updateNumber = Convert.ToInt16(file.Name.Split('-')[1].Split('.')[0]);
 
                     if (applied)
-                        _database.SaveConfigurationUpdate(noSQL, date_SQL);
+                        database.SaveConfigurationUpdate(updateNumber, DateTime.Now);
 
                 }
             }
