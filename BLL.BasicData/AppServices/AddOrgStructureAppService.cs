@@ -48,7 +48,7 @@ namespace BLL.BasicData.AppServices
 
         public async Task<bool> SaveOrg8(int userCode, DateTime date, string Org9Code = null, int? organizationStructureId = null, int? organizationCategoryId = null,bool isFirstOrg=false)
         {
-            IList<Org_8> org8List = new List<Org_8>();
+            IList<Org_8> org8List;
             // When isFirstOrg is true, this level is the top of the import. It hangs under the
             // base structure with the lowest-priority category and takes every row, not just the
             // children of one parent.
@@ -82,7 +82,7 @@ namespace BLL.BasicData.AppServices
         }
         public async Task<bool> SaveOrg7(int userCode, DateTime date, string Org8Code = null, int? organizationStructureId = null, int? organizationCategoryId = null,bool isFirstOrg=false)
         {
-            IList<Org_7> org7List = new List<Org_7>();
+            IList<Org_7> org7List;
             if (isFirstOrg == true)
             {
                 // in case it is first org
@@ -110,28 +110,28 @@ namespace BLL.BasicData.AppServices
         }
         public async Task<bool> SaveOrg6(int userCode, DateTime date, string Org7Code = null, int? organizationStructureId = null, int? organizationCategoryId = null, bool isFirstOrg=false)
         {
-            IList<Org_6> org = new List<Org_6>();
+            IList<Org_6> org6List;
             if (isFirstOrg == true)
             {    
                 // in case it is first org
                 organizationCategoryId = await _unitOfWork.OrganizationCategoryRepo.GetOrgCategoryIdWithMinpriority();
                 organizationStructureId = await _unitOfWork.OrganizationStructureRepo.GetOrgStructureBaseId();
-                org = (await _unitOfWork.Org_6Repo.GetAll()).ToList();
+                org6List = (await _unitOfWork.Org_6Repo.GetAll()).ToList();
             }
             else
             {
                 // in case it is not the first org
                 organizationCategoryId = await _unitOfWork.OrganizationCategoryRepo.GetNextOrgCategoryIdWithMinpriority(organizationCategoryId.GetValueOrDefault());
-                org = (await _unitOfWork.Org_6Repo.GetAllForOrg7(Org7Code)).ToList();
+                org6List = (await _unitOfWork.Org_6Repo.GetAllForOrg7(Org7Code)).ToList();
             }
-            foreach (var organization in org)
+            foreach (var org in org6List)
             {
-                var organizationStructureDto = OrganizationStructureDto.CreateFactory(Convert.ToInt32(organization.Org6Code), organization.Name, organization.Arabic_Name, organizationStructureId.GetValueOrDefault(), userCode, date, organizationCategoryId.GetValueOrDefault());
+                var organizationStructureDto = OrganizationStructureDto.CreateFactory(Convert.ToInt32(org.Org6Code), org.Name, org.Arabic_Name, organizationStructureId.GetValueOrDefault(), userCode, date, organizationCategoryId.GetValueOrDefault());
                 var entity = _mapper.Map<OrganizationStructureDto, OrganizationStructure>(organizationStructureDto);
                 _unitOfWork.OrganizationStructureRepo.Add(entity);
                 await _unitOfWork.Commit();
                 await SaveOrgStructureAndGroups(entity.OrganizationStructureId);
-                await SaveOrg5(userCode, date, organization.Org6Code, entity.OrganizationStructureId, organizationCategoryId);
+                await SaveOrg5(userCode, date, org.Org6Code, entity.OrganizationStructureId, organizationCategoryId);
             }
            
             return true;
@@ -139,7 +139,7 @@ namespace BLL.BasicData.AppServices
 
         public async Task<bool> SaveOrg5(int userCode, DateTime date, string Org6Code = null, int? organizationStructureId = null, int? organizationCategoryId = null,bool isFirstOrg=false)
         {
-            IList<Org_5> org5List = new List<Org_5>();
+            IList<Org_5> org5List;
             if (isFirstOrg == true)
             {    
                 // in case it is first org
@@ -168,7 +168,7 @@ namespace BLL.BasicData.AppServices
 
         public async Task<bool> SaveOrg4(int userCode, DateTime date, string Org5Code = null, int? organizationStructureId = null, int? organizationCategoryId = null, bool isFirstOrg=false)
         {
-            IList<Org_4> org4List = new List<Org_4>();
+            IList<Org_4> org4List;
             if (isFirstOrg == true)
             {    
                 // in case it is first org
@@ -208,7 +208,7 @@ namespace BLL.BasicData.AppServices
 
             foreach (var location in locationList)
             {
-                var organizationStructureDto = OrganizationStructureDto.CreateFactory((int)location.LocationCode, location.Name, location.Arabic_Name, organizationStructureCode, userCode, date, orgCategoryIdWithMinpriority);
+                var organizationStructureDto = OrganizationStructureDto.CreateFactory(location.LocationCode, location.Name, location.Arabic_Name, organizationStructureCode, userCode, date, orgCategoryIdWithMinpriority);
                 var entity = _mapper.Map<OrganizationStructureDto, OrganizationStructure>(organizationStructureDto);
 
                 int organizationStructureId;
@@ -231,7 +231,7 @@ namespace BLL.BasicData.AppServices
                 await SaveOrgStructureAndGroups(entity.OrganizationStructureId, location.ManagerCode);
                 // Divisions under a location get the category after the location's category and
                 // are filtered by MandatoryLocation.
-                await SaveDivision((int)location.LocationCode, entity.OrganizationStructureId, userCode, date, orgCategoryIdWithMinpriority);
+                await SaveDivision(location.LocationCode, entity.OrganizationStructureId, userCode, date, orgCategoryIdWithMinpriority);
             }
             return true;
         }
@@ -251,7 +251,7 @@ namespace BLL.BasicData.AppServices
             else if (locationCode != null)
             {
                 var divisionList = await _unitOfWork.DivisionRepo.GetAll();
-                divisionListForLocation = divisionList.Where(p => p.MandatoryLocation == (int?)locationCode).ToList();
+                divisionListForLocation = divisionList.Where(p => p.MandatoryLocation == locationCode).ToList();
                 organizationCategoryId = await _unitOfWork.OrganizationCategoryRepo.GetNextOrgCategoryIdWithMinpriority(organizationCategoryId.GetValueOrDefault());
             }
             else if (locationCode == null && Org4Code == "")
@@ -266,9 +266,9 @@ namespace BLL.BasicData.AppServices
             // give 0 or throw, and their departments could not be looked up.
             divisionListForLocation = divisionListForLocation.Where(x => !String.IsNullOrEmpty(x.DivisionCode)).ToList();
 
-            foreach (var divison in divisionListForLocation)
+            foreach (var division in divisionListForLocation)
             {
-                var organizationStructureDto = OrganizationStructureDto.CreateFactory(Convert.ToInt32(divison.DivisionCode), divison.Name, divison.Arabic_Name, organizationStructureCode.GetValueOrDefault(), userCode, date, organizationCategoryId.GetValueOrDefault());
+                var organizationStructureDto = OrganizationStructureDto.CreateFactory(Convert.ToInt32(division.DivisionCode), division.Name, division.Arabic_Name, organizationStructureCode.GetValueOrDefault(), userCode, date, organizationCategoryId.GetValueOrDefault());
                 var entity = _mapper.Map<OrganizationStructureDto, OrganizationStructure>(organizationStructureDto);
                 int organizationStructureId;
                 if (_unitOfWork.OrganizationStructureRepo.OrganizationStructureIsExist(entity, out organizationStructureId))
@@ -283,11 +283,10 @@ namespace BLL.BasicData.AppServices
                 // Commit is needed before the id is used, for the same reason as at the higher
                 // levels.
                 await _unitOfWork.Commit();
-                int? managerCode = divison.ManagerCode;
-                await SaveOrgStructureAndGroups(entity.OrganizationStructureId, managerCode);
+                await SaveOrgStructureAndGroups(entity.OrganizationStructureId, division.ManagerCode);
                 // GetValueOrDefault passes 0 if no category was resolved. SaveDepartment then asks
                 // for the category after 0.
-                await SaveDepartment(divison.DivisionCode, entity.OrganizationStructureId, userCode, date, organizationCategoryId.GetValueOrDefault());
+                await SaveDepartment(division.DivisionCode, entity.OrganizationStructureId, userCode, date, organizationCategoryId.GetValueOrDefault());
             }
             return true;
         }
@@ -297,7 +296,7 @@ namespace BLL.BasicData.AppServices
             var departmentListWithManagerWithSection = await _unitOfWork.DepartmentRepo.GetAll(divisionCode);
             // Departments sit one category below their division. The division's category is
             // received and advanced here, once per call rather than per department.
-            organizationCategoryId =await _unitOfWork.OrganizationCategoryRepo.GetNextOrgCategoryIdWithMinpriority((int)organizationCategoryId);
+            organizationCategoryId =await _unitOfWork.OrganizationCategoryRepo.GetNextOrgCategoryIdWithMinpriority(organizationCategoryId);
 
             // Departments and sections with an empty code are skipped for the same reason as
             // divisions.
@@ -305,7 +304,7 @@ namespace BLL.BasicData.AppServices
 
             foreach (var department in departmentListWithManagerWithSection)
             {
-                var organizationStructureDto = OrganizationStructureDto.CreateFactory(Convert.ToInt32(department.DepartmentCode), department.Name, department.Arabic_Name, organizationStructureCode, userCode, date, (int)organizationCategoryId);
+                var organizationStructureDto = OrganizationStructureDto.CreateFactory(Convert.ToInt32(department.DepartmentCode), department.Name, department.Arabic_Name, organizationStructureCode, userCode, date, organizationCategoryId);
                 var entity = _mapper.Map<OrganizationStructureDto, OrganizationStructure>(organizationStructureDto);
                 int organizationStructureId;
                 if (_unitOfWork.OrganizationStructureRepo.OrganizationStructureIsExist(entity, out organizationStructureId))
@@ -318,15 +317,14 @@ namespace BLL.BasicData.AppServices
                     _unitOfWork.OrganizationStructureRepo.Add(entity);
                 }
                 await _unitOfWork.Commit();
-                int? managerCode = department.ManagerCode;
-                await SaveOrgStructureAndGroups(entity.OrganizationStructureId, managerCode);
+                await SaveOrgStructureAndGroups(entity.OrganizationStructureId, department.ManagerCode);
                 // Sections receive the department category and advance it once more inside
-                // Savesection.
-                await Savesection(department.DepartmentCode, entity.OrganizationStructureId, userCode, date, (int)organizationCategoryId);
+                // SaveSection.
+                await SaveSection(department.DepartmentCode, entity.OrganizationStructureId, userCode, date, organizationCategoryId);
             }
         }
 
-        public async Task Savesection(string departmentCode, int organizationStructureCode, int userCode, DateTime date, int organizationCategoryId)
+        public async Task SaveSection(string departmentCode, int organizationStructureCode, int userCode, DateTime date, int organizationCategoryId)
         {
             var sectionListWithManager = await _unitOfWork.SectionRepo.GetAll(departmentCode);
             // Sections are the last level, so nothing is called below them after their group link
@@ -337,7 +335,7 @@ namespace BLL.BasicData.AppServices
 
             foreach (var section in sectionListWithManager)
             {
-                var organizationStructureDto = OrganizationStructureDto.CreateFactory(Convert.ToInt32(section.SectionCode), section.Name, section.Arabic_Name, organizationStructureCode, userCode, date, (int)organizationCategoryId);
+                var organizationStructureDto = OrganizationStructureDto.CreateFactory(Convert.ToInt32(section.SectionCode), section.Name, section.Arabic_Name, organizationStructureCode, userCode, date, organizationCategoryId);
                 var entity = _mapper.Map<OrganizationStructureDto, OrganizationStructure>(organizationStructureDto);
                 int organizationStructureId;
                 if (_unitOfWork.OrganizationStructureRepo.OrganizationStructureIsExist(entity, out organizationStructureId))
@@ -351,8 +349,7 @@ namespace BLL.BasicData.AppServices
                 }
 
                 await _unitOfWork.Commit();
-                int? managerCode = section.ManagerCode;
-                await SaveOrgStructureAndGroups(entity.OrganizationStructureId, managerCode);
+                await SaveOrgStructureAndGroups(entity.OrganizationStructureId, section.ManagerCode);
             }
         }
 
@@ -361,23 +358,23 @@ namespace BLL.BasicData.AppServices
         /// removed before the new one is added, so a re-import replaces the group and manager
         /// instead of stacking rows.
         /// </summary>
-        public async Task SaveOrgStructureAndGroups(int organizationStructureId, int? mangerCode = null)
+        public async Task SaveOrgStructureAndGroups(int organizationStructureId, int? managerCode = null)
         {
             // Every unit gets the first organisation group. CheckGroupAndCategory requires at
             // least one group to exist before an import.
             var organizationGroupId = await _unitOfWork.OrganizationGroupRepo.GetFirstOrgGroupId();
-            if (mangerCode == null)
+            if (managerCode == null)
             {
                 // Units without their own manager (all Org levels and managerless locations,
                 // divisions, departments and sections) get this fallback. If it is also null,
                 // ManagerCode is stored as 0.
-                mangerCode = await _unitOfWork.SecurityUserRepo.getMangerCode();
+                managerCode = await _unitOfWork.SecurityUserRepo.getMangerCode();
             }
             var organizationStructureAndGroupsDto = new OrganizationStructureAndGroupsDto()
             {
                 OrganizationStructureId = organizationStructureId,
                 OrganizationGroupCode = organizationGroupId,
-                ManagerCode = mangerCode.GetValueOrDefault()
+                ManagerCode = managerCode.GetValueOrDefault()
             };
             var entity = _mapper.Map<OrganizationStructureAndGroupsDto, OrganizationStructureAndGroups>(organizationStructureAndGroupsDto);
             // The existence check and the removal both key on the unit. The new entity is added
@@ -394,9 +391,7 @@ namespace BLL.BasicData.AppServices
         public async Task<IList<LocationDto>> GetAllLocation()
         {
             var locationList = await _unitOfWork.LocationRepo.GetAll();
-            var locationDtoList = _mapper.Map<IList<LocationDto>>(locationList);
-
-            return locationDtoList;
+            return _mapper.Map<IList<LocationDto>>(locationList);
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace BLL.BasicData.AppServices
     /// </summary>
     public class CityAppService : ICityAppService, ILogData
     {
-        #region Fiels
+        #region Fields
 
         private readonly IMapper _mapper;
         private readonly IUnitOfWork _unitOfWork;
@@ -53,8 +53,8 @@ namespace BLL.BasicData.AppServices
         public async Task<CityDto> GetById(int id)
         {
             // The repository result is mapped as returned; nothing here checks for a missing id.
-            var p = await _unitOfWork.CityRepo.GetById(id);
-            return _mapper.Map<CityDto>(p);
+            var entity = await _unitOfWork.CityRepo.GetById(id);
+            return _mapper.Map<CityDto>(entity);
         }
 
         /// <summary>
@@ -63,8 +63,8 @@ namespace BLL.BasicData.AppServices
         /// <returns> IList of City Dtos </returns>
         public async Task<IList<CityDto>> GetAll()
         {
-            var p = await _unitOfWork.CityRepo.GetAll();
-            var list = _mapper.Map<IList<CityDto>>(p);
+            var entities = await _unitOfWork.CityRepo.GetAll();
+            var list = _mapper.Map<IList<CityDto>>(entities);
             // An empty table is reported as an error rather than returned as an empty list, so
             // callers must handle the exception.
             if (list.Count <= 0)
@@ -83,8 +83,8 @@ namespace BLL.BasicData.AppServices
         {
             // Same empty-result rule as GetAll: no cities for the country code throws instead of
             // returning an empty list.
-            var p = await _unitOfWork.CityRepo.GetAllCitiesByCountryCode(countryCode);
-            var list = _mapper.Map<IList<CityDto>>(p);
+            var entities = await _unitOfWork.CityRepo.GetAllCitiesByCountryCode(countryCode);
+            var list = _mapper.Map<IList<CityDto>>(entities);
             if (list.Count <= 0)
             {
                 throw new Exception(BasicDataCommonRes.CityNotExist);
@@ -131,9 +131,7 @@ namespace BLL.BasicData.AppServices
         {
             this._unitOfWork.LogData = this.LogData;
             this._unitOfWork.CityRepo.Remove(id);
-            var result = await _unitOfWork.Commit();
-           
-            return result;
+            return await _unitOfWork.Commit();
         }
         #endregion
     }

@@ -17,7 +17,7 @@ namespace BLL.BasicData.AppServices
     /// </summary>
     public class ConditionAppService : IConditionAppService, ILogData
     {
-        #region Fiels
+        #region Fields
 
         private readonly IMapper _mapper;
         private readonly IUnitOfWork _unitOfWork;
@@ -50,8 +50,8 @@ namespace BLL.BasicData.AppServices
         /// <returns>Condition object</returns>
         public async Task<ConditionDto> GetById(int id)
         {
-            var p = await _unitOfWork.ConditionRepo.GetById(id);
-            return _mapper.Map<ConditionDto>(p);
+            var entity = await _unitOfWork.ConditionRepo.GetById(id);
+            return _mapper.Map<ConditionDto>(entity);
         }
 
         /// <summary>
@@ -62,8 +62,8 @@ namespace BLL.BasicData.AppServices
         {
             // An empty list throws ConditionNotExist, so an empty table is seen by callers as an
             // error.
-            var p = await _unitOfWork.ConditionRepo.GetAll();
-            var list = _mapper.Map<IList<ConditionDto>>(p);
+            var entities = await _unitOfWork.ConditionRepo.GetAll();
+            var list = _mapper.Map<IList<ConditionDto>>(entities);
             if (list.Count <= 0)
             {
                 throw new Exception(BasicDataCommonRes.ConditionNotExist);
@@ -107,9 +107,7 @@ namespace BLL.BasicData.AppServices
         {
             this._unitOfWork.LogData = this.LogData;
             this._unitOfWork.ConditionRepo.Remove(id);
-            var result = await _unitOfWork.Commit();
-           
-            return result;
+            return await _unitOfWork.Commit();
         }
         #endregion
     }

@@ -20,7 +20,7 @@ namespace BLL.BasicData.AppServices
     /// </summary>
     public class ConditionCategoryAppService : IConditionCategoryAppService, ILogData
     {
-        #region Fiels
+        #region Fields
 
         private readonly IMapper _mapper;
         private readonly IUnitOfWork _unitOfWork;
@@ -53,8 +53,8 @@ namespace BLL.BasicData.AppServices
         /// <returns>ConditionCategory object</returns>
         public async Task<ConditionCategoryDto> GetById(int id)
         {
-            var p = await _unitOfWork.ConditionCategoryRepo.GetById(id);
-            return _mapper.Map<ConditionCategoryDto>(p);
+            var entity = await _unitOfWork.ConditionCategoryRepo.GetById(id);
+            return _mapper.Map<ConditionCategoryDto>(entity);
         }
 
         /// <summary>
@@ -63,10 +63,10 @@ namespace BLL.BasicData.AppServices
         /// <returns> IList of ConditionCategory Dtos </returns>
         public async Task<IList<ConditionCategoryDto>> GetAll()
         {
-            var p = await _unitOfWork.ConditionCategoryRepo.GetAll();
+            var entities = await _unitOfWork.ConditionCategoryRepo.GetAll();
             // No categories at all is raised as ConditionCategoryNotExist instead of an empty
             // result.
-            var list = _mapper.Map<IList<ConditionCategoryDto>>(p);
+            var list = _mapper.Map<IList<ConditionCategoryDto>>(entities);
             if (list.Count <= 0)
             {
                 throw new Exception(BasicDataCommonRes.ConditionCategoryNotExist);
@@ -111,9 +111,7 @@ namespace BLL.BasicData.AppServices
         {
             this._unitOfWork.LogData = this.LogData;
             this._unitOfWork.ConditionCategoryRepo.Remove(id);
-            var result = await _unitOfWork.Commit();
-           
-            return result;
+            return await _unitOfWork.Commit();
         }
         #endregion
 
@@ -127,8 +125,8 @@ namespace BLL.BasicData.AppServices
             var categoryCodes = await _unitOfWork.ConditionRepo.GetByConditionCategoryIdz(conditionCodes);
             // The category codes are sorted in place before the second lookup.
             categoryCodes.Sort();
-            var p = await _unitOfWork.ConditionCategoryRepo.GetByconditionCategoryCodes(categoryCodes);
-            return _mapper.Map<IList<DAL.BasicData.Entities.ConditionCategory>,List<ConditionCategoryDto>>(p);
+            var entities = await _unitOfWork.ConditionCategoryRepo.GetByconditionCategoryCodes(categoryCodes);
+            return _mapper.Map<IList<DAL.BasicData.Entities.ConditionCategory>,List<ConditionCategoryDto>>(entities);
         }
         #endregion
     }

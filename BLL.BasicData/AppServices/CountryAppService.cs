@@ -17,7 +17,7 @@ namespace BLL.BasicData.AppServices
     /// </summary>
     public class CountryAppService : ICountryAppService, ILogData
     {
-        #region Fiels
+        #region Fields
 
         private readonly IMapper _mapper;
         private readonly IUnitOfWork _unitOfWork;
@@ -50,8 +50,8 @@ namespace BLL.BasicData.AppServices
         /// <returns>Country object</returns>
         public async Task<CountryDto> GetById(int id)
         {
-            var p = await _unitOfWork.CountryRepo.GetById(id);
-            return _mapper.Map<CountryDto>(p);
+            var entity = await _unitOfWork.CountryRepo.GetById(id);
+            return _mapper.Map<CountryDto>(entity);
         }
 
         /// <summary>
@@ -62,8 +62,8 @@ namespace BLL.BasicData.AppServices
         {
             // When no countries exist this throws CountryNotExist instead of returning an empty
             // list.
-            var p = await _unitOfWork.CountryRepo.GetAll();
-            var list = _mapper.Map<IList<CountryDto>>(p);
+            var entities = await _unitOfWork.CountryRepo.GetAll();
+            var list = _mapper.Map<IList<CountryDto>>(entities);
             if (list.Count <= 0)
             {
                 throw new Exception(BasicDataCommonRes.CountryNotExist);
@@ -108,9 +108,7 @@ namespace BLL.BasicData.AppServices
         {
             this._unitOfWork.LogData = this.LogData;
             this._unitOfWork.CountryRepo.Remove(id);
-            var result = await _unitOfWork.Commit();
-           
-            return result;
+            return await _unitOfWork.Commit();
         }
         #endregion
     }

@@ -20,7 +20,7 @@ namespace BLL.BasicData.AppServices
     /// </summary>
     public class OrganizationCategoryAppService : IOrganizationCategoryAppService, ILogData
     {
-        #region Fiels
+        #region Fields
 
         private readonly IMapper _mapper;
         private readonly IUnitOfWork _unitOfWork;
@@ -53,8 +53,8 @@ namespace BLL.BasicData.AppServices
         /// <returns>OrganizationCategory object</returns>
         public async Task<OrganizationCategoryDto> GetById(int id)
         {
-            var p = await _unitOfWork.OrganizationCategoryRepo.GetById(id);
-            return _mapper.Map<OrganizationCategoryDto>(p);
+            var entity = await _unitOfWork.OrganizationCategoryRepo.GetById(id);
+            return _mapper.Map<OrganizationCategoryDto>(entity);
         }
 
         /// <summary>
@@ -63,8 +63,8 @@ namespace BLL.BasicData.AppServices
         /// <returns>OrganizationCategory list</returns>
         public async Task<IList<OrganizationCategoryDto>> GetAll()
         {
-            var p = await _unitOfWork.OrganizationCategoryRepo.GetAll();
-            var list = _mapper.Map<IList<OrganizationCategoryDto>>(p);
+            var entities = await _unitOfWork.OrganizationCategoryRepo.GetAll();
+            var list = _mapper.Map<IList<OrganizationCategoryDto>>(entities);
             if (list.Count <= 0)
             {
                 throw new Exception(OrganizationCategoryRes.OrganizationCategoryNotExist);
@@ -81,8 +81,8 @@ namespace BLL.BasicData.AppServices
         {
             // Paged search; an empty page throws OrganizationCategoryNotExist, so no matches is
             // reported as an error.
-            var p = _unitOfWork.OrganizationCategoryRepo.SearchOrganizationCategory(search);
-            var list = _mapper.Map<PagingResult<OrganizationCategoryDto>>(p);
+            var entities = _unitOfWork.OrganizationCategoryRepo.SearchOrganizationCategory(search);
+            var list = _mapper.Map<PagingResult<OrganizationCategoryDto>>(entities);
             if (list.Count <= 0)
             {
                 throw new Exception(OrganizationCategoryRes.OrganizationCategoryNotExist);
@@ -128,9 +128,7 @@ namespace BLL.BasicData.AppServices
         {
             this._unitOfWork.LogData = this.LogData;
             this._unitOfWork.OrganizationCategoryRepo.Remove(id);
-            var result = await _unitOfWork.Commit();
-           
-            return result;
+            return await _unitOfWork.Commit();
         }
         #endregion
 
@@ -143,8 +141,8 @@ namespace BLL.BasicData.AppServices
         public async Task<int> CheckDuplicateRange(OrganizationCategoryDto model)
         {
             // Every category is loaded and compared in memory on each save.
-            var p = await _unitOfWork.OrganizationCategoryRepo.GetAll();
-            var listDto = _mapper.Map<IList<OrganizationCategoryDto>>(p);
+            var entities = await _unitOfWork.OrganizationCategoryRepo.GetAll();
+            var listDto = _mapper.Map<IList<OrganizationCategoryDto>>(entities);
             // With no categories stored, any priority is free.
             if (listDto.Count() == 0 )
             {

@@ -20,7 +20,7 @@ namespace BLL.BasicData.AppServices
     /// </summary>
     public class OrganizationGroupAppService : IOrganizationGroupAppService, ILogData
     {
-        #region Fiels
+        #region Fields
 
         private readonly IMapper _mapper;
         private readonly IUnitOfWork _unitOfWork;
@@ -53,8 +53,8 @@ namespace BLL.BasicData.AppServices
         /// <returns>OrganizationGroup object</returns>
         public async Task<OrganizationGroupDto> GetById(int id)
         {
-            var p = await _unitOfWork.OrganizationGroupRepo.GetById(id);
-            return _mapper.Map<OrganizationGroupDto>(p);
+            var entity = await _unitOfWork.OrganizationGroupRepo.GetById(id);
+            return _mapper.Map<OrganizationGroupDto>(entity);
         }
 
         /// <summary>
@@ -63,8 +63,8 @@ namespace BLL.BasicData.AppServices
         /// <returns>OrganizationGroup list</returns>
         public async Task<IList<OrganizationGroupDto>> GetAll()
         {
-            var p = await _unitOfWork.OrganizationGroupRepo.GetAll();
-            var list = _mapper.Map<IList<OrganizationGroupDto>>(p);
+            var entities = await _unitOfWork.OrganizationGroupRepo.GetAll();
+            var list = _mapper.Map<IList<OrganizationGroupDto>>(entities);
             if (list.Count <= 0)
             {
                 throw new Exception(OrganizationGroupRes.OrganizationGroupNotExist);
@@ -80,8 +80,8 @@ namespace BLL.BasicData.AppServices
         public PagingResult<OrganizationGroupDto> SearchOrganizationGroup(BasicQuickSearchDto search)
         {
             // Paged search; no matching groups throws OrganizationGroupNotExist.
-            var p = _unitOfWork.OrganizationGroupRepo.SearchOrganizationGroup(search);
-            var list = _mapper.Map<PagingResult<OrganizationGroupDto>>(p);
+            var entities = _unitOfWork.OrganizationGroupRepo.SearchOrganizationGroup(search);
+            var list = _mapper.Map<PagingResult<OrganizationGroupDto>>(entities);
             if (list.Count <= 0)
             {
                 throw new Exception(OrganizationGroupRes.OrganizationGroupNotExist);
@@ -127,9 +127,7 @@ namespace BLL.BasicData.AppServices
         {
             this._unitOfWork.LogData = this.LogData;
             this._unitOfWork.OrganizationGroupRepo.Remove(id);
-            var result = await _unitOfWork.Commit();
-           
-            return result;
+            return await _unitOfWork.Commit();
         }
         #endregion
 
@@ -142,8 +140,8 @@ namespace BLL.BasicData.AppServices
         public async Task<int> CheckDuplicateRange(OrganizationGroupDto model)
         {
             // Every group is loaded and compared in memory on each save.
-            var p = await _unitOfWork.OrganizationGroupRepo.GetAll();
-            var list = _mapper.Map<IList<OrganizationGroupDto>>(p).ToList();
+            var entities = await _unitOfWork.OrganizationGroupRepo.GetAll();
+            var list = _mapper.Map<IList<OrganizationGroupDto>>(entities).ToList();
             // A null code means a new group, so all groups are compared; otherwise the group
             // itself is skipped so it can be saved with its own range. Bounds count as inclusive:
             // a stored range 10 to 20 clashes with 20 to 30 because the ends touch, and with 12 to

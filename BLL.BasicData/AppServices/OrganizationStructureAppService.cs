@@ -31,10 +31,10 @@ namespace BLL.BasicData.AppServices
             var entity = await this._unitOfWork.OrganizationStructureRepo.GetById(id).ConfigureAwait(false);
             var organizationStructure = _mapper.Map<OrganizationStructureDto>(entity);
 
-            var OrganizationStructureAndGroupsEntity = await this._unitOfWork.OrganizationStructureAndGroupsRepo.GetAll(id);
-            if (OrganizationStructureAndGroupsEntity.ToList().Count > 0)
+            var organizationStructureAndGroupsEntities = await this._unitOfWork.OrganizationStructureAndGroupsRepo.GetAll(id);
+            if (organizationStructureAndGroupsEntities.ToList().Count > 0)
             {
-                organizationStructure.OrganizationStructureAndGroups = _mapper.Map<List<OrganizationStructureAndGroupsDto>>(OrganizationStructureAndGroupsEntity);
+                organizationStructure.OrganizationStructureAndGroups = _mapper.Map<List<OrganizationStructureAndGroupsDto>>(organizationStructureAndGroupsEntities);
             }
 
             return organizationStructure;
@@ -70,7 +70,7 @@ namespace BLL.BasicData.AppServices
                 var parentOrgStructure = await this._unitOfWork.OrganizationStructureRepo.GetById(model.ParentId.GetValueOrDefault());
                 var parentOrgMapping = _mapper.Map<OrganizationStructureDto>(parentOrgStructure);
                 if (parentOrgMapping.ParentId != 0 && model.OrganizationStructureAndGroups != null)
-                    await this.CheckGroupsValidationAreInParant(model);
+                    await this.CheckGroupsValidationAreInParent(model);
             }
 
             var entity = _mapper.Map<OrganizationStructureDto, DAL.BasicData.Entities.OrganizationStructure>(model);
@@ -165,26 +165,26 @@ namespace BLL.BasicData.AppServices
 
             // The stored procedure result is round-tripped through JSON to reshape it into
             // OrganizationStructureDto by matching property names.
-            var organizationStructureListIds = JsonSerializer.Serialize(_unitOfWork.OrganizationStructureRepo.GetOrganizationChartLevelsStoreProcedure(id, groupId));
+            var organizationStructureListJson = JsonSerializer.Serialize(_unitOfWork.OrganizationStructureRepo.GetOrganizationChartLevelsStoreProcedure(id, groupId));
 
 
 
-            var organizationStructureList = JsonSerializer.Deserialize<List<OrganizationStructureDto>>(organizationStructureListIds);
+            var organizationStructureList = JsonSerializer.Deserialize<List<OrganizationStructureDto>>(organizationStructureListJson);
 
 
 
 
 
-            var OrganizationStructureBase = await _unitOfWork.OrganizationStructureRepo.GetOrgStructureBase();
-            var OrganizationStructureBaseMapping = _mapper.Map<OrganizationStructureDto>(OrganizationStructureBase);
+            var organizationStructureBase = await _unitOfWork.OrganizationStructureRepo.GetOrgStructureBase();
+            var organizationStructureBaseMapping = _mapper.Map<OrganizationStructureDto>(organizationStructureBase);
             // The base unit is appended only when the chart is requested from the base itself,
             // with fixed display values.
-            if (id == OrganizationStructureBaseMapping.OrganizationStructureId)
+            if (id == organizationStructureBaseMapping.OrganizationStructureId)
             {
 
-                OrganizationStructureBaseMapping.CategoryFontSize = 18;
-                OrganizationStructureBaseMapping.ViewInOrgChart = 0;
-                organizationStructureList.Add(OrganizationStructureBaseMapping);
+                organizationStructureBaseMapping.CategoryFontSize = 18;
+                organizationStructureBaseMapping.ViewInOrgChart = 0;
+                organizationStructureList.Add(organizationStructureBaseMapping);
             }
             return organizationStructureList;
 
@@ -193,15 +193,15 @@ namespace BLL.BasicData.AppServices
         public async Task<int> GetCategoryToNextStructure(int organizationStructureId)
         {
             var entity = (await this._unitOfWork.OrganizationStructureRepo.GetAll()).Where(p => p.OrganizationStructureId == organizationStructureId).FirstOrDefault();
-            var getOrganizationStructureById = _mapper.Map<OrganizationStructureDto>(entity);
+            var organizationStructure = _mapper.Map<OrganizationStructureDto>(entity);
             // A root unit, or id 0, starts at the category with the lowest priority value.
-            if (organizationStructureId == 0 || getOrganizationStructureById.ParentId == 0)
+            if (organizationStructureId == 0 || organizationStructure.ParentId == 0)
             {
                 return await _unitOfWork.OrganizationCategoryRepo.GetOrgCategoryIdWithMinpriority();
             }
-            await this.CheckLevelDependenceOnCategory((getOrganizationStructureById.OrganizationStructureId ?? 0));
+            await this.CheckLevelDependenceOnCategory(organizationStructure.OrganizationStructureId ?? 0);
 
-            var organizationCategoryCodeForParent = getOrganizationStructureById.OrganizationCategoryCode;
+            var organizationCategoryCodeForParent = organizationStructure.OrganizationCategoryCode;
             var organizationCategoryEntity = await this._unitOfWork.OrganizationCategoryRepo.GetAll();
             var organizationCategories = _mapper.Map<IList<OrganizationCategoryDto>>(organizationCategoryEntity);
 
@@ -228,11 +228,8 @@ namespace BLL.BasicData.AppServices
             var orgStructuresListEntity = await this._unitOfWork.OrganizationStructureRepo.GetAll();
             var orgStructuresList = this._mapper.Map<IList<OrganizationStructureDto>>(orgStructuresListEntity);
 
-            var organizationStructure = new OrganizationStructureDto();
-            int parentId = 0;
-
-            organizationStructure = orgStructuresList.Where(p => p.OrganizationStructureId == organizationStructureIdParam).FirstOrDefault();
-            parentId = organizationStructure.ParentId ?? 0;
+            var organizationStructure = orgStructuresList.Where(p => p.OrganizationStructureId == organizationStructureIdParam).FirstOrDefault();
+            int parentId = organizationStructure.ParentId ?? 0;
 
             // A root unit with no categories defined cannot take a child at all.
             if (parentId == 0 && organizationCategoriesListCount == 0)
@@ -275,13 +272,13 @@ namespace BLL.BasicData.AppServices
             return orgStructure;
         }
 
-        protected async Task CheckGroupsValidationAreInParant(OrganizationStructureDto model)
+        protected async Task CheckGroupsValidationAreInParent(OrganizationStructureDto model)
         {
             // Every group on the new unit must also be linked to its parent. Any group outside the
             // parent's set throws.
-            List<int> OrgStructureGroupsIdz = (List<int>)model.OrganizationStructureAndGroups.Select(p => p.OrganizationGroupCode).ToList();
-            List<int> ParantGroupsGroupsIdz = await _unitOfWork.OrganizationStructureAndGroupsRepo.GetGroupsIdz(model.ParentId.GetValueOrDefault());
-            if (OrgStructureGroupsIdz.Except(ParantGroupsGroupsIdz).ToList().Any())
+            List<int> orgStructureGroupsIdz = model.OrganizationStructureAndGroups.Select(p => p.OrganizationGroupCode).ToList();
+            List<int> parentGroupsIdz = await _unitOfWork.OrganizationStructureAndGroupsRepo.GetGroupsIdz(model.ParentId.GetValueOrDefault());
+            if (orgStructureGroupsIdz.Except(parentGroupsIdz).ToList().Any())
             {
                 throw new Exception(OrganizationStructureNRes.MsgGroupsValidationNotInParant);
             }

@@ -46,7 +46,7 @@ namespace BLL.BasicData.AppServices
                 // entry makes int.Parse throw.
                 var organizationStructureIdzList = organizationStructureIdz.Split(',').Select(int.Parse).ToList();
                 var organizationStructure = await this._unitOfWork.OrganizationStructureRepo.GetAll();
-                var organizationStructureCodesz = _mapper.Map<IList<OrganizationStructureDto>>(organizationStructure).Where(p => organizationStructureIdzList.Contains(p.OrganizationStructureId.GetValueOrDefault())).Select(p => p.OrganizationStructureCode).ToList();
+                var organizationStructureCodes = _mapper.Map<IList<OrganizationStructureDto>>(organizationStructure).Where(p => organizationStructureIdzList.Contains(p.OrganizationStructureId.GetValueOrDefault())).Select(p => p.OrganizationStructureCode).ToList();
                 var statusTypeList = new List<int>();
 
                 // The status list is round-tripped through JSON to reshape it into HRStatusDto
@@ -60,7 +60,7 @@ namespace BLL.BasicData.AppServices
                     statusTypeList.Add(item.HRStatusCode);
                 }
 
-                var employeeEntity = await this._unitOfWork.EmployeeRepo.GetEmployeeByOrganizationStructureCode(organizationStructureCodesz);
+                var employeeEntity = await this._unitOfWork.EmployeeRepo.GetEmployeeByOrganizationStructureCode(organizationStructureCodes);
                 var employees = employeeEntity.ToList();
 
                 // A null user is treated as user 0, which makes userId.Value below safe to read.
@@ -105,19 +105,19 @@ namespace BLL.BasicData.AppServices
         /// </summary>
         public async Task<IList<int>> GetStructureUserPrivilege(int? userId)
         {
-            var organizationStructureCodesz = new List<int>();
+            var organizationStructureCodes = new List<int>();
             if (userId.GetValueOrDefault() <= 0)
             {
-                return organizationStructureCodesz;
+                return organizationStructureCodes;
             }
 
-            organizationStructureCodesz = await this._unitOfWork.OrgStructureUserPrivilegeRepo.GetAllOrgStructureCodeByUserId(userId.GetValueOrDefault());
-            return organizationStructureCodesz;
+            organizationStructureCodes = await this._unitOfWork.OrgStructureUserPrivilegeRepo.GetAllOrgStructureCodeByUserId(userId.GetValueOrDefault());
+            return organizationStructureCodes;
         }
         public async Task<List<int>> GetOrganizationStructureIdz(int userId)
         {
-            var organizationStructureCodesz = await this._unitOfWork.OrgStructureUserPrivilegeRepo.GetAllOrgStructureCodeByUserId(userId);
-            return await this._unitOfWork.OrganizationStructureRepo.GetOrganizationStructureIdz(organizationStructureCodesz);
+            var organizationStructureCodes = await this._unitOfWork.OrgStructureUserPrivilegeRepo.GetAllOrgStructureCodeByUserId(userId);
+            return await this._unitOfWork.OrganizationStructureRepo.GetOrganizationStructureIdz(organizationStructureCodes);
         }
         /// <summary>
         /// The user is taken from the employee rows, else from the unit rows, else from the model. Existing

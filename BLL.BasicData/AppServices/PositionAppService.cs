@@ -90,9 +90,7 @@ namespace BLL.BasicData.AppServices
         {
             var position = await _unitOfWork.PositionRepo.GetJobsByCategory(jobCategoryCode);
 
-            var lst = _mapper.Map<IList<PositionDto>>(position);
-
-            return lst;
+            return _mapper.Map<IList<PositionDto>>(position);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace BLL.BasicData.AppServices
     /// </summary>
     public class PositionConditionAppService : IPositionConditionAppService
     {
-        #region Constractor
+        #region Constructor
 
         private readonly IMapper _mapper;
         private readonly IUnitOfWork _unitOfWork;
@@ -39,16 +39,16 @@ namespace BLL.BasicData.AppServices
 
         public async Task<PositionConditionDto> GetById(int id)
         {
-            var position = await _unitOfWork.PositionConditionRepo.GetById(id);
+            var positionCondition = await _unitOfWork.PositionConditionRepo.GetById(id);
 
-            return _mapper.Map<PositionConditionDto>(position);
+            return _mapper.Map<PositionConditionDto>(positionCondition);
         }
 
         public async Task<IList<PositionConditionDto>> GetAll()
         {
-            var position = await _unitOfWork.PositionConditionRepo.GetAll();
+            var positionConditions = await _unitOfWork.PositionConditionRepo.GetAll();
 
-            var lst = _mapper.Map<IList<PositionConditionDto>>(position);
+            var lst = _mapper.Map<IList<PositionConditionDto>>(positionConditions);
 
             if (lst.Count <= 0)
             {
@@ -83,7 +83,7 @@ namespace BLL.BasicData.AppServices
             , List<int> conditionCategoryIdz)
         {
             //Selected
-            var positionConditionality = await _unitOfWork.PositionConditionRepo.GetConditionCodeList(positionCode);
+            var positionConditionCodes = await _unitOfWork.PositionConditionRepo.GetConditionCodeList(positionCode);
             var lstAll = _mapper.Map<IList<PositionConditionDto>>(await _unitOfWork.PositionConditionRepo.GetAll());
             var conditions = _mapper.Map<IList<ConditionDto>>(await _unitOfWork.ConditionRepo.GetAll());
 
@@ -101,7 +101,7 @@ namespace BLL.BasicData.AppServices
                                      );
 
             //UnSelected: each condition of the categories that the position lacks, once
-            var allUnSelectedList = conditions.Where(w => !positionConditionality.Contains(w.ConditionCode)
+            var allUnSelectedList = conditions.Where(w => !positionConditionCodes.Contains(w.ConditionCode)
                                                       && conditionCategoryIdz.Contains(w.ConditioncategoryCode))
                                           .Select(p => new PositionConditionDto()
                                                 {
