@@ -368,7 +368,7 @@ namespace BLL.BasicData.AppServices
                 // Units without their own manager (all Org levels and managerless locations,
                 // divisions, departments and sections) get this fallback. If it is also null,
                 // ManagerCode is stored as 0.
-                managerCode = await _unitOfWork.SecurityUserRepo.getMangerCode();
+                managerCode = await _unitOfWork.SecurityUserRepo.GetManagerCode();
             }
             var organizationStructureAndGroupsDto = new OrganizationStructureAndGroupsDto()
             {

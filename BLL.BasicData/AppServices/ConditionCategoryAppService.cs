@@ -125,7 +125,7 @@ namespace BLL.BasicData.AppServices
             var categoryCodes = await _unitOfWork.ConditionRepo.GetByConditionCategoryIdz(conditionCodes);
             // The category codes are sorted in place before the second lookup.
             categoryCodes.Sort();
-            var entities = await _unitOfWork.ConditionCategoryRepo.GetByconditionCategoryCodes(categoryCodes);
+            var entities = await _unitOfWork.ConditionCategoryRepo.GetByConditionCategoryCodes(categoryCodes);
             return _mapper.Map<IList<DAL.BasicData.Entities.ConditionCategory>,List<ConditionCategoryDto>>(entities);
         }
         #endregion

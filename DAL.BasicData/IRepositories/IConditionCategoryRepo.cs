@@ -12,6 +12,6 @@ namespace DAL.BasicData.IRepositories
         /// Takes a list of category codes; the result may be shorter than the list when some codes
         /// match nothing.
         /// </summary>
-        Task<IList<ConditionCategory>> GetByconditionCategoryCodes(List<int> conditionCategoryCodes);
+        Task<IList<ConditionCategory>> GetByConditionCategoryCodes(List<int> conditionCategoryCodes);
     }
 }

@@ -13,6 +13,6 @@ namespace DAL.BasicData.IRepositories
         /// <summary>
         /// Returns null when no value is found.
         /// </summary>
-        Task<int?> getMangerCode();   
+        Task<int?> GetManagerCode();   
     }
 }

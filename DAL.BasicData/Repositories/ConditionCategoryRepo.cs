@@ -77,7 +77,7 @@ namespace DAL.BasicData.Repositories
         /// <summary>
         /// The list becomes an IN clause; an empty list yields no rows, and a null list throws.
         /// </summary>
-        public async Task<IList<ConditionCategory>> GetByconditionCategoryCodes(List<int> conditionCategoryCodes)
+        public async Task<IList<ConditionCategory>> GetByConditionCategoryCodes(List<int> conditionCategoryCodes)
         {
             return await _context.ConditionCategories.Where(p => conditionCategoryCodes.Contains(p.ConditioncategoryCode)).ToListAsync();
         }

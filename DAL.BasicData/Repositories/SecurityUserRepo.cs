@@ -22,7 +22,7 @@ namespace DAL.BasicData.Repositories
             return await _context.SecurityUsers.ToListAsync();
         }
 
-       public async Task<int?> getMangerCode(){
+       public async Task<int?> GetManagerCode(){
                         
             // Returns the first non-null EmployeeCode in whatever order the database returns rows,
             // and null when no user has one.
